@@ -5,6 +5,7 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 
 using GALVEFEN.Configuarations;
+using ArchiveTagConfig = GALVEFEN.Configuarations.ArchiveTagConfig;
 
 namespace GALVEFEN.Translates
 {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using GALVEFEN.Configuarations;
+using ArchiveTagConfig = GALVEFEN.Configuarations.ArchiveTagConfig;
 using System.Diagnostics;
 using Microsoft.Win32; // Registry
 using System.Security.Permissions; // Necessary for opening the spreadsheet editor after the translation is done
@@ -12,7 +13,7 @@ namespace GALVEFEN.Translates
 	public class S330Xlate_A
 	{
 		protected const string sVersion = "2.02.02";
-		public enum eTranslateOptions { Raw, Transitional, Calibrated};
+		public enum eTranslateOptions { Raw, Transitional, Calibrated, All, Cal_Enabled};
 	
 		protected bool bLogging;
 		protected bool bDataTrouble ;	

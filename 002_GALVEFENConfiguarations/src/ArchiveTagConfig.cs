@@ -17,6 +17,19 @@ namespace GALVEFEN.Configuarations
             public byte[] ucByte;
 
             /// <summary>
+            /// Bit positions within one byte, as Get and Set count them (b0 is the low-order bit).
+            /// </summary>
+            public enum BitDef { b0, b1, b2, b3, b4, b5, b6, b7 }
+
+            /// <summary>
+            /// Read-only access to one bit, the same as Get.
+            /// </summary>
+            public bool this[int BitPosition]
+            {
+                get { return Get(BitPosition); }
+            }
+
+            /// <summary>
             /// Constructor builds a tBits intialized all bits to the default passed as the second parameter. The
             /// size of the buffer is the int passed as the frist parameter.
             /// </summary>
@@ -100,6 +113,11 @@ namespace GALVEFEN.Configuarations
                 return false;
             }
         }
+
+        /// <summary>
+        /// Bit positions of the transmit type byte (bTxType_B102).
+        /// </summary>
+        public enum tTX_BIT { eCoded, eCodedw32Var, eMortalityPPS32, eActivity }
 
         /// <summary>
         /// Duty cycle of an archive tag

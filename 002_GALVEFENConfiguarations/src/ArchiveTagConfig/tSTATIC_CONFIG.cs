@@ -1306,7 +1306,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 				tFloat += tbAXcoef_B3[2] * 65536;
 				tFloat /= 100000;
 
-				if (bCalibSigns_B26.Get((int)Valnodex.IPAQ_Utility.tBits.BitDef.b7))
+				if (bCalibSigns_B26.Get((int)tBits.BitDef.b7))
 					tFloat *= -1;
 
 
@@ -1324,12 +1324,12 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 
 				if (ets < 0)
 				{
-					bCalibSigns_B26.Set((int)Valnodex.IPAQ_Utility.tBits.BitDef.b7, true);
+					bCalibSigns_B26.Set((int)tBits.BitDef.b7, true);
 					ets *= -1;
 				}
 				else
 				{
-					bCalibSigns_B26.Set((int)Valnodex.IPAQ_Utility.tBits.BitDef.b7, false);
+					bCalibSigns_B26.Set((int)tBits.BitDef.b7, false);
 				}
 				// The number is truncated, not rounded. Bits above 24 are dropped, so magnitudes
 				// of 167.77216 or more wrap around.
@@ -1360,7 +1360,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 				tFloat += tbAConst_B6[2] * 65536;
 				tFloat /= 1000;
 
-				if (bCalibSigns_B26.Get((int)Valnodex.IPAQ_Utility.tBits.BitDef.b6))
+				if (bCalibSigns_B26.Get((int)tBits.BitDef.b6))
 					tFloat *= -1;
 
 				string strText = string.Format("{0}", tFloat);
@@ -1375,12 +1375,12 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 
 				if (vTmp < 0)
 				{
-					bCalibSigns_B26.Set((int)Valnodex.IPAQ_Utility.tBits.BitDef.b6, true);
+					bCalibSigns_B26.Set((int)tBits.BitDef.b6, true);
 					vTmp *= -1;
 				}
 				else
 				{
-					bCalibSigns_B26.Set((int)Valnodex.IPAQ_Utility.tBits.BitDef.b6, false);
+					bCalibSigns_B26.Set((int)tBits.BitDef.b6, false);
 				}
 
 				iFloat = (int)(vTmp * 1000);
@@ -1737,7 +1737,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 				tBits(1, 0xff);		            // B            50 Temp Sensor Present                                 ;
 
 			// The byte is already 0xff, so setting b0 changes nothing.
-			bSensors_B50.Set((int)Valnodex.IPAQ_Utility.tBits.BitDef.b0, (bool)true);
+			bSensors_B50.Set((int)tBits.BitDef.b0, (bool)true);
 			ucTagType_B51 = 0x00;				// B            51  Archival Tag Type                                   ;
 			ucTagVersion_B52 = 0;				// B            52  Software Version,Numeric           	    ;
 

@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GALVEFEN.Tests
+{
+    /// <summary>Builds tag download files: the delta block at 0, the static block at 29, data from 280.</summary>
+    static class TagFile
+    {
+        public static byte[] Header(int length, byte configType, byte sensors, byte tagType, ushort interval)
+        {
+            byte[] b = Enumerable.Repeat((byte)0xFF, length).ToArray();
+            for (int i = 0; i < 280; i++) b[i] = 0;
+            b[0] = configType;
+            b[79] = sensors;                       // static B50
+            b[80] = tagType;                       // static B51
+            for (int i = 0; i < 8; i++)            // measurement intervals at 259
+            {
+                b[259 + 2 * i] = (byte)(interval >> 8);
+                b[260 + 2 * i] = (byte)interval;
+            }
+            return b;
+        }
+
+        public static void Put(byte[] b, int at, params int[] values)
+        {
+            for (int i = 0; i < values.Length; i++) b[at + i] = (byte)values[i];
+        }
+
+        public static string Write(string dir, string name, byte[] b)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllBytes(path, b);
+            return path;
+        }
+
+        public static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "galvefen-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+    }
+
+    /// <summary>Answers the dialogs that code under test opens on this thread.</summary>
+    static class Ui
+    {
+        /// <summary>Text of a Mono message box form, or null for any other form.</summary>
+        public static string MessageText(Form f)
+        {
+            FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return fi == null ? null : (string)fi.GetValue(f);
+        }
+
+        /// <summary>
+        /// Runs action; every form that opens meanwhile is handed to answer (message boxes are closed
+        /// when answer returns false). Returns the texts of the message boxes seen.
+        /// </summary>
+        public static List<string> Run(Action action, Func<Form, bool> answer = null)
+        {
+            var seen = new List<string>();
+            var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var handled = new HashSet<Form>();
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (before.Contains(f) || handled.Contains(f) || !f.Visible) continue;
+                    handled.Add(f);
+                    string text = MessageText(f);
+                    if (text != null) seen.Add(text);
+                    if ((answer == null || !answer(f)) && text != null) f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        /// <summary>Waits for a line in a log file that a started program writes.</summary>
+        public static string LastLine(string path, int timeoutMs = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (DateTime.Now < end)
+            {
+                if (File.Exists(path))
+                {
+                    string[] lines = File.ReadAllLines(path);
+                    if (lines.Length > 0) return lines[lines.Length - 1];
+                }
+                Thread.Sleep(100);
+            }
+            return null;
+        }
+    }
+}
