@@ -582,7 +582,7 @@ namespace GALVEFEN.Translates
 
                 //HS EXCEL------------------------------------------------------
                 RegistryPermission RegPermission = new RegistryPermission(
-                   RegistryPermissionAccess.Read | RegistryPermissionAccess.Write,
+                   RegistryPermissionAccess.AllAccess,
                    @"HKEY_CURRENT_USER\Software\0"
                    );
                 string sEditName;

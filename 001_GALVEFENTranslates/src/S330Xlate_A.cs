@@ -163,7 +163,7 @@ namespace GALVEFEN.Translates
 				
 				// Opening the spreadsheet editor
 
-				RegistryPermission permission = new RegistryPermission(RegistryPermissionAccess.Read |  RegistryPermissionAccess.Write, @"HKEY_CURRENT_USER\Software\0");	
+				RegistryPermission permission = new RegistryPermission(RegistryPermissionAccess.AllAccess, @"HKEY_CURRENT_USER\Software\0");	
 
 				RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey("Software", true);
 				

@@ -253,7 +253,7 @@ namespace GALVEFEN.ComPort_IR_CS
         {
             RegistryPermission rp = new RegistryPermission
             (
-               RegistryPermissionAccess.Read | RegistryPermissionAccess.Write, "HKEY_CURRENT_USER\\Software\\0"
+               RegistryPermissionAccess.AllAccess, "HKEY_CURRENT_USER\\Software\\0"
             );
             RegistryKey RootKey             = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true);
             RegistryKey RegKey_Company      = RootKey.CreateSubKey("Example Instruments Co");
@@ -379,7 +379,7 @@ namespace GALVEFEN.ComPort_IR_CS
 
                     RegistryPermission rp = new RegistryPermission
                     (
-                       RegistryPermissionAccess.Read | RegistryPermissionAccess.Write,
+                       RegistryPermissionAccess.AllAccess,
                        "HKEY_CURRENT_USER\\Software\\0"
                     );
                     RegistryKey RootKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true);

@@ -26,8 +26,8 @@ namespace GALVEFEN.TagReader
             InitializeComponent();
             // check the respective checkboxes based on the values
             // stored in the registry.
-            RegistryPermission rp = new RegistryPermission(RegistryPermissionAccess.Read |
-               RegistryPermissionAccess.Write, @"HKEY_CURRENT_USER\Software\0");
+            RegistryPermission rp = new RegistryPermission(RegistryPermissionAccess.AllAccess,
+               @"HKEY_CURRENT_USER\Software\0");
             RegistryKey key, subKey, sub1Key, sub2Key;
 
             // Opening with write access and CreateSubKey builds the path on first run, so the
@@ -108,8 +108,8 @@ namespace GALVEFEN.TagReader
                 sOffloadOption = "NonCalibrated";
 
             // enter into registery
-            RegistryPermission rp = new RegistryPermission(RegistryPermissionAccess.Read |
-               RegistryPermissionAccess.Write, @"HKEY_CURRENT_USER\Software\0");
+            RegistryPermission rp = new RegistryPermission(RegistryPermissionAccess.AllAccess,
+               @"HKEY_CURRENT_USER\Software\0");
             RegistryKey key, subKey, sub1Key, sub2Key;
 
             key = Registry.CurrentUser.OpenSubKey("Software", true);
