@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using GALVEFEN.Configuarations;
+using ArchiveTagConfig = GALVEFEN.Configuarations.ArchiveTagConfig;
 
 namespace GALVEFEN.TelneDex
 {
@@ -710,12 +711,16 @@ namespace GALVEFEN.TelneDex
                 column.DataType = System.Type.GetType("System.Boolean");
                 column.ColumnName = "Tx On";
                 column.ReadOnly = false;
+                // New weeks start off and on schedule A; FormatGridCells and MouseUp cast both
+                // cells, which fails on an unset one.
+                column.DefaultValue = false;
                 table.Columns.Add(column);
 
                 //2nd column on visible datagrid
                 column = new DataColumn();
                 column.DataType = System.Type.GetType("System.String");
                 column.ColumnName = "Schedule";
+                column.DefaultValue = "A";
                 table.Columns.Add(column);
 
                 //3rd column on visible datagrid

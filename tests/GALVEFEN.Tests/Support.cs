@@ -49,6 +49,38 @@ namespace GALVEFEN.Tests
         }
     }
 
+    /// <summary>The run folder bin/ and the forms' private parts.</summary>
+    static class Run
+    {
+        public static readonly string Bin = Path.GetFullPath(Path.Combine(
+            AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin"));
+
+        /// <summary>Runs action with bin/ as the working directory, as the programs run.</summary>
+        public static void InBin(Action action)
+        {
+            string old = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Bin;
+            try { action(); }
+            finally { Environment.CurrentDirectory = old; }
+        }
+
+        public static T Get<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        public static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(o, args);
+        }
+    }
+
     /// <summary>Answers the dialogs that code under test opens on this thread.</summary>
     static class Ui
     {
