@@ -16,3 +16,5 @@ for i in 0 1 2 3 4 5 6 7; do
 done
 # The IrDA device stand-in (stubs/irda), loaded by the server's DllImports and by LD_PRELOAD.
 gcc -shared -fPIC -Wall -o bin/libIrDA_Utilities.so stubs/irda/IrDA_Utilities.c -ldl -lpthread
+# The serial port list helper (stubs/comport), mapped from its Windows path by a dllmap.
+gcc -shared -fPIC -Wall -o bin/libComPort_Utilities.so stubs/comport/ComPort_Utilities.c

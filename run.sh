@@ -7,6 +7,9 @@ cd "$(dirname "$0")/bin" || exit 1
 export PATH="$(cd ../stubs && pwd):$PATH" MONO_IOMAP=all
 [ -n "$DISPLAY" ] && x= || x="xvfb-run -a"
 case "$1" in
+    reader)
+        export MONO_HELP_VIEWER="$(cd ../stubs && pwd)/help-viewer"
+        exec $x mono GALVEFENReader.exe ;;
     server)
         LD_PRELOAD="$PWD/libIrDA_Utilities.so" exec $x mono IrDA_Connection_Server.exe ;;
     *)

@@ -9,6 +9,7 @@ using System.IO;
 using System.Xml;
 using System.Diagnostics;
 using System.Configuration;
+using ArchiveTagConfig = GALVEFEN.Configuarations.ArchiveTagConfig;
 
 using GALVEFEN.Configuarations;
 

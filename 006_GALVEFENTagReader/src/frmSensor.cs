@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using translates;
 using GALVEFEN;
 using GALVEFEN.Configuarations;
+using ArchiveTagConfig = GALVEFEN.Configuarations.ArchiveTagConfig;
 
 namespace GALVEFEN.TagReader
 {

@@ -208,6 +208,11 @@ namespace GALVEFEN.TagReader
             frmOffloadOptions frmOfloadOption = new frmOffloadOptions();
             frmOfloadOption.ShowDialog();
             frmOfloadOption.BringToFront();
+            radioBtnOffload.Visible = frmOfloadOption.fCommandBox.radioBtnOffload.Visible;
+            radioBtnErase.Visible = frmOfloadOption.fCommandBox.radioBtnErase.Visible;
+            radioBtnUpdateClock.Visible = frmOfloadOption.fCommandBox.radioBtnUpdateClock.Visible;
+            radioBtnViewConfig.Visible = frmOfloadOption.fCommandBox.radioBtnViewConfig.Visible;
+            radioBtnEditConfig.Visible = frmOfloadOption.fCommandBox.radioBtnEditConfig.Visible;
         }
 
         private void setupSpreadsheetEditorToolStripMenuItem_Click(object sender, EventArgs e)
