@@ -3,5 +3,6 @@
 set -e
 cd "$(dirname "$0")"
 ./build.sh
-export PATH="$PWD/stubs:$PATH" MONO_IOMAP=all
+# The native stand-ins in bin/ are found from the test folder too.
+export PATH="$PWD/stubs:$PATH" MONO_IOMAP=all LD_LIBRARY_PATH="$PWD/bin" MONO_HELP_VIEWER="$PWD/stubs/help-viewer"
 xvfb-run -a dotnet test tests/GALVEFEN.Tests/GALVEFEN.Tests.csproj "$@"

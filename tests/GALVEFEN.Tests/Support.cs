@@ -92,8 +92,8 @@ namespace GALVEFEN.Tests
         }
 
         /// <summary>
-        /// Runs action; every form that opens meanwhile is handed to answer (message boxes are closed
-        /// when answer returns false). Returns the texts of the message boxes seen.
+        /// Runs action. Message boxes that open meanwhile are read and closed; any other new form is
+        /// handed to answer on each tick until answer returns true. Returns the message box texts.
         /// </summary>
         public static List<string> Run(Action action, Func<Form, bool> answer = null)
         {
@@ -106,16 +106,35 @@ namespace GALVEFEN.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (before.Contains(f) || handled.Contains(f) || !f.Visible) continue;
-                    handled.Add(f);
                     string text = MessageText(f);
-                    if (text != null) seen.Add(text);
-                    if ((answer == null || !answer(f)) && text != null) f.Close();
+                    if (text != null)
+                    {
+                        handled.Add(f);
+                        seen.Add(text);
+                        f.Close();
+                    }
+                    else if (answer != null && answer(f))
+                        handled.Add(f);
                 }
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return seen;
+        }
+
+        /// <summary>Answers a Mono file dialog's form with a path, as a user typing it and pressing Open.</summary>
+        public static bool AnswerFile(Form f, string path)
+        {
+            FieldInfo owner = null;
+            for (Type t = f.GetType(); t != null && owner == null; t = t.BaseType)
+                owner = t.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+            var dialog = owner == null ? null : owner.GetValue(f) as FileDialog;
+            if (dialog == null) return false;
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+            return true;
         }
 
         /// <summary>Waits for a line in a log file that a started program writes.</summary>
