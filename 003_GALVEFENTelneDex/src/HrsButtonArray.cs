@@ -24,16 +24,17 @@ namespace GALVEFEN.TelneDex
     public class HrsButtonArray : System.Collections.CollectionBase
     {
         private const int BUTTON_WIDTH = 19;
-        private readonly Form HostForm;
         private int iStartHr;
 
         public event HrsButtonDownEventHandler ButtonDown;
         public event HrsButtonMoveEventHandler ButtonMove;
         public event HrsButtonUpEventHandler ButtonUp;
 
+        /// <summary>
+        /// Built with its host form; the form adds each button to the group box that holds the row.
+        /// </summary>
         public HrsButtonArray(Form host)
         {
-            HostForm = host;
         }
 
         public Button this[int Index]

@@ -36,7 +36,7 @@ namespace GALVEFEN.TagReader
             InitializeComponent();
         }
 
-        private Button AddButton(Button btn, string sName, string sText, int x, int y, EventHandler click)
+        private void AddButton(Button btn, string sName, string sText, int x, int y, EventHandler click)
         {
             btn.Name = sName;
             btn.Text = sText;
@@ -44,7 +44,6 @@ namespace GALVEFEN.TagReader
             btn.Size = new Size(150, 30);
             btn.Click += click;
             Controls.Add(btn);
-            return btn;
         }
 
         private void InitializeComponent()
@@ -83,15 +82,23 @@ namespace GALVEFEN.TagReader
         }
 
         /// <summary>
+        /// Asks for a configuration file in the Config folder; true when one was chosen.
+        /// </summary>
+        private static bool AskConfigFile(FileDialog fileDialog, string sTitle)
+        {
+            fileDialog.Filter = FILE_FILTER;
+            fileDialog.Title = sTitle;
+            fileDialog.InitialDirectory = CONFIG_FOLDER;
+            return fileDialog.ShowDialog() == DialogResult.OK;
+        }
+
+        /// <summary>
         /// Reads the configuration blocks from the chosen file, as the translate handler does.
         /// </summary>
         private void btnOpen_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.Filter = FILE_FILTER;
-            openFileDialog1.Title = "Open Configuration File";
-            openFileDialog1.InitialDirectory = CONFIG_FOLDER;
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            if (AskConfigFile(openFileDialog1, "Open Configuration File"))
             {
                 try
                 {
@@ -178,10 +185,7 @@ namespace GALVEFEN.TagReader
         private void btnSave_Click(object sender, EventArgs e)
         {
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-            saveFileDialog1.Filter = FILE_FILTER;
-            saveFileDialog1.Title = "Save Configuration File";
-            saveFileDialog1.InitialDirectory = CONFIG_FOLDER;
-            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            if (AskConfigFile(saveFileDialog1, "Save Configuration File"))
             {
                 try
                 {

@@ -81,8 +81,8 @@ static void *tag_run(void *arg)
         int out = path ? open(path, O_WRONLY | O_APPEND) : -1;
         if (out < 0)
             continue;
-        if (write(out, buf, n) != n || write(fd, buf, n) != n)
-            n = 0;
+        if (write(out, buf, n) == n)
+            write(fd, buf, n);
         close(out);
     }
     close(fd);
