@@ -61,13 +61,17 @@ namespace GALVEFEN.TelneDex
         }
 
         /// <summary>
-        /// The pressed button keeps the mouse, so the hour under the pointer comes from its position
-        /// along the row, held to 0..23.
+        /// The pressed button keeps the mouse, so the hour under the pointer is the button whose real
+        /// bounds (the form may have scaled them) hold the pointer's x, measured from the pressed
+        /// button, held to 0..23.
         /// </summary>
         private int HourAt(object sender, MouseEventArgs e)
         {
-            int iHr = List.IndexOf(sender) + (int)Math.Floor((double)e.X / BUTTON_WIDTH);
-            return Math.Max(0, Math.Min(Count - 1, iHr));
+            int iX = ((Button)sender).Left + e.X;
+            int iHr = 0;
+            while (iHr < Count - 1 && iX >= this[iHr + 1].Left)
+                iHr++;
+            return iHr;
         }
 
         private void Button_MouseDown(object sender, MouseEventArgs e)
