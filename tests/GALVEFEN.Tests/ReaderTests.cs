@@ -7,7 +7,6 @@ using GALVEFEN.ComPort_IR_CS;
 using GALVEFEN.Configuarations.ArchiveTagConfig;
 using GALVEFEN.TagReader;
 using GALVEFEN.TelneDex;
-using Microsoft.Win32;
 using Xunit;
 
 namespace GALVEFEN.Tests
@@ -16,12 +15,12 @@ namespace GALVEFEN.Tests
     public class ReaderTests : IDisposable
     {
         const string OffloadKey = @"Software\GarvaRio, Inc\GALVEFENReader\Settings";
-        const string EditorKey = @"Software\Advanced Telemetry Systems, Inc\GALVEFENReader\Settings";
         const string PortKey = @"Software\Example Instruments Co\GALVEFENReader\Settings";
 
         readonly string dir = TagFile.TempDir();
         readonly string oldDir = Environment.CurrentDirectory;
         readonly frmMain main;
+        readonly Action restoreEditor = Settings.ClearEditor();
 
         public ReaderTests()
         {
@@ -35,6 +34,7 @@ namespace GALVEFEN.Tests
         public void Dispose()
         {
             main.Dispose();
+            restoreEditor();
             Environment.CurrentDirectory = oldDir;
             Directory.Delete(dir, true);
         }
@@ -42,21 +42,6 @@ namespace GALVEFEN.Tests
         static void Click(object form, string handler)
         {
             Run.Call(form, handler, null, EventArgs.Empty);
-        }
-
-        static void SetRegistry(string key, string name, string value)
-        {
-            using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
-            {
-                if (value == null) k.DeleteValue(name, false);
-                else k.SetValue(name, value);
-            }
-        }
-
-        static string GetRegistry(string key, string name)
-        {
-            using (RegistryKey k = Registry.CurrentUser.OpenSubKey(key))
-                return k == null ? null : (string)k.GetValue(name);
         }
 
         RadioButton Radio(string name) { return (RadioButton)Run.Field(main, name); }
@@ -156,8 +141,8 @@ namespace GALVEFEN.Tests
         [Fact]
         public void Offload_Options_saves_its_choices_and_the_command_panel_follows()
         {
-            string old = GetRegistry(OffloadKey, "Offload_Option");
-            SetRegistry(OffloadKey, "Offload_Option", "Calibrated");
+            string old = Settings.GetRegistry(OffloadKey, "Offload_Option");
+            Settings.SetRegistry(OffloadKey, "Offload_Option", "Calibrated");
             try
             {
                 Ui.Run(() => Click(main, "offloadOptionsToolStripMenuItem_Click"), f =>
@@ -169,7 +154,7 @@ namespace GALVEFEN.Tests
                     Run.Get<Button>(f, "btnOk").PerformClick();
                     return true;
                 });
-                Assert.Equal("Raw", GetRegistry(OffloadKey, "Offload_Option"));
+                Assert.Equal("Raw", Settings.GetRegistry(OffloadKey, "Offload_Option"));
                 Assert.Equal(2u, Translates.Translates.uiTranslateProgram);
                 Assert.True(Radio("radioBtnOffload").Visible);
                 Assert.True(Radio("radioBtnErase").Visible);
@@ -177,7 +162,7 @@ namespace GALVEFEN.Tests
                 Assert.False(Radio("radioBtnViewConfig").Visible);
                 Assert.False(Radio("radioBtnEditConfig").Visible);
             }
-            finally { SetRegistry(OffloadKey, "Offload_Option", old); }
+            finally { Settings.SetRegistry(OffloadKey, "Offload_Option", old); }
         }
 
         /// <summary>Opens the port dialog as its menu handler does; answer gets it once the scan is done.</summary>
@@ -192,11 +177,11 @@ namespace GALVEFEN.Tests
         {
             foreach (string node in new[] { "ttyUSB0", "ttyS1", "ttyACM0", "console" })
                 File.WriteAllText(Path.Combine(dir, node), "");
-            string old = GetRegistry(PortKey, "ComPort");
+            string old = Settings.GetRegistry(PortKey, "ComPort");
             Environment.SetEnvironmentVariable("COMPORT_DEVICES", dir);
             try
             {
-                SetRegistry(PortKey, "ComPort", "1");
+                Settings.SetRegistry(PortKey, "ComPort", "1");
                 object[] listed = null;
                 PortDialog(f =>
                 {
@@ -207,7 +192,7 @@ namespace GALVEFEN.Tests
                     return true;
                 });
                 Assert.Equal(new object[] { "ttyACM0", "ttyS1", "ttyUSB0" }, listed);
-                Assert.Equal("3", GetRegistry(PortKey, "ComPort"));
+                Assert.Equal("3", Settings.GetRegistry(PortKey, "ComPort"));
 
                 PortDialog(f =>
                 {
@@ -215,12 +200,12 @@ namespace GALVEFEN.Tests
                     Run.Get<Button>(f, "btn_OK").PerformClick();
                     return true;
                 });
-                Assert.Equal("40", GetRegistry(PortKey, "ComPort"));
+                Assert.Equal("40", Settings.GetRegistry(PortKey, "ComPort"));
             }
             finally
             {
                 Environment.SetEnvironmentVariable("COMPORT_DEVICES", null);
-                SetRegistry(PortKey, "ComPort", old);
+                Settings.SetRegistry(PortKey, "ComPort", old);
             }
         }
 
@@ -228,32 +213,24 @@ namespace GALVEFEN.Tests
         public void Spreadsheet_editor_settings_are_the_editor_the_translator_starts()
         {
             string excel = Path.Combine(Run.Bin, "..", "stubs", "Excel");
-            try
+            Ui.Run(() => Click(main, "setupSpreadsheetEditorToolStripMenuItem_Click"), f =>
             {
-                Ui.Run(() => Click(main, "setupSpreadsheetEditorToolStripMenuItem_Click"), f =>
-                {
-                    Run.Get<TextBox>(f, "txtBxEditorName").Text = excel;
-                    Run.Get<TextBox>(f, "txtBxEditorArguments").Text = "--sheet %f";
-                    Run.Get<Button>(f, "btnOk").PerformClick();
-                    return true;
-                });
-                string path = TagFile.Write(dir, "tag.dat", TagFile.Header(300, 1, 0x01, 5, 60));
-                File.Delete("Excel.log");
-                Ui.Run(() => Click(main, "translateRawDataFileToolStripMenuItem_Click"), f => Ui.AnswerFile(f, path));
-                Assert.Equal("--sheet " + Path.Combine(dir, "tag.csv"), Ui.LastLine("Excel.log"));
-            }
-            finally
-            {
-                SetRegistry(EditorKey, "EditorName", null);
-                SetRegistry(EditorKey, "EditorArguments", null);
-            }
+                Run.Get<TextBox>(f, "txtBxEditorName").Text = excel;
+                Run.Get<TextBox>(f, "txtBxEditorArguments").Text = "--sheet %f";
+                Run.Get<Button>(f, "btnOk").PerformClick();
+                return true;
+            });
+            string path = TagFile.Write(dir, "tag.dat", TagFile.Header(300, 1, 0x01, 5, 60));
+            File.Delete("Excel.log");
+            Ui.Run(() => Click(main, "translateRawDataFileToolStripMenuItem_Click"), f => Ui.AnswerFile(f, path));
+            Assert.Equal("--sheet " + Path.Combine(dir, "tag.csv"), Ui.LastLine("Excel.log"));
         }
 
         [Fact]
         public void Manager_shows_the_saved_offload_option_and_grants_no_factory_mode()
         {
-            string old = GetRegistry(OffloadKey, "Offload_Option");
-            SetRegistry(OffloadKey, "Offload_Option", "NonCalibrated");
+            string old = Settings.GetRegistry(OffloadKey, "Offload_Option");
+            Settings.SetRegistry(OffloadKey, "Offload_Option", "NonCalibrated");
             try
             {
                 string text = null;
@@ -269,7 +246,7 @@ namespace GALVEFEN.Tests
                 Assert.False(main.bFactoryMode);
                 Assert.False(((ToolStripMenuItem)Run.Field(main, "offloadOptionsToolStripMenuItem")).Available);
             }
-            finally { SetRegistry(OffloadKey, "Offload_Option", old); }
+            finally { Settings.SetRegistry(OffloadKey, "Offload_Option", old); }
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -78,6 +79,43 @@ namespace GALVEFEN.Tests
         {
             return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
                 .Invoke(o, args);
+        }
+    }
+
+    /// <summary>The settings the programs keep under HKEY_CURRENT_USER.</summary>
+    static class Settings
+    {
+        public const string EditorKey = @"Software\Advanced Telemetry Systems, Inc\GALVEFENReader\Settings";
+
+        public static void SetRegistry(string key, string name, string value)
+        {
+            using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
+            {
+                if (value == null) k.DeleteValue(name, false);
+                else k.SetValue(name, value);
+            }
+        }
+
+        public static string GetRegistry(string key, string name)
+        {
+            using (RegistryKey k = Registry.CurrentUser.OpenSubKey(key))
+                return k == null ? null : (string)k.GetValue(name);
+        }
+
+        /// <summary>
+        /// Clears the account's spreadsheet editor, so that the translators start Excel with "%f";
+        /// the returned action puts the saved editor back.
+        /// </summary>
+        public static Action ClearEditor()
+        {
+            string name = GetRegistry(EditorKey, "EditorName"), arguments = GetRegistry(EditorKey, "EditorArguments");
+            SetRegistry(EditorKey, "EditorName", null);
+            SetRegistry(EditorKey, "EditorArguments", null);
+            return () =>
+            {
+                SetRegistry(EditorKey, "EditorName", name);
+                SetRegistry(EditorKey, "EditorArguments", arguments);
+            };
         }
     }
 

@@ -12,11 +12,13 @@ namespace GALVEFEN.Tests
     {
         readonly string dir = TagFile.TempDir();
         readonly string oldDir = Environment.CurrentDirectory;
+        readonly Action restoreEditor = Settings.ClearEditor();
 
         public TranslateTests() { Environment.CurrentDirectory = dir; }
 
         public void Dispose()
         {
+            restoreEditor();
             Environment.CurrentDirectory = oldDir;
             Directory.Delete(dir, true);
         }
