@@ -115,14 +115,17 @@ namespace GALVEFEN.Tests
             Assert.EndsWith(dir + "\\IrDA_Server.exe. Check the path.", shown[0]);
         }
 
-        /// <summary>File > Translate Raw Data File with its dialog answered; returns the CSV's first line.</summary>
-        string TranslateMenu(byte[] data)
+        /// <summary>
+        /// File > Translate Raw Data File with its dialog answered; the editor gets the CSV's path after
+        /// editorArguments. Returns the CSV's first line.
+        /// </summary>
+        string TranslateMenu(byte[] data, string editorArguments = "")
         {
             string path = TagFile.Write(dir, "tag.dat", data);
             File.Delete("Excel.log");
             Ui.Run(() => Click(main, "translateRawDataFileToolStripMenuItem_Click"), f => Ui.AnswerFile(f, path));
             string csv = Path.Combine(dir, "tag.csv");
-            Assert.Equal(csv, Ui.LastLine("Excel.log"));
+            Assert.Equal(editorArguments + csv, Ui.LastLine("Excel.log"));
             return File.ReadLines(csv).First();
         }
 
@@ -220,10 +223,7 @@ namespace GALVEFEN.Tests
                 Run.Get<Button>(f, "btnOk").PerformClick();
                 return true;
             });
-            string path = TagFile.Write(dir, "tag.dat", TagFile.Header(300, 1, 0x01, 5, 60));
-            File.Delete("Excel.log");
-            Ui.Run(() => Click(main, "translateRawDataFileToolStripMenuItem_Click"), f => Ui.AnswerFile(f, path));
-            Assert.Equal("--sheet " + Path.Combine(dir, "tag.csv"), Ui.LastLine("Excel.log"));
+            TranslateMenu(TagFile.Header(300, 1, 0x01, 5, 60), "--sheet ");
         }
 
         [Fact]
