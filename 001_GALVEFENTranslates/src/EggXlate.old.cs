@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Diagnostics;
+using System.Globalization;
 using System.Security.Permissions;
 using System.Windows.Forms;
 
@@ -263,8 +264,8 @@ namespace GALVEFEN.Translates
                 iJulianDay += EggXlate.rData.ReadByte(); // reads B5
 
                 // Only after a stopwatch reset do the hour and minute bytes become the new
-                // reference point. Otherwise those two bytes are not read at all, so the record
-                // layout differs between the two cases.
+                // reference point. Otherwise those two bytes are read past, as the block always
+                // holds them.
                 if (bReset == true)
                 {
                     iYearLast = bYear;
@@ -274,6 +275,8 @@ namespace GALVEFEN.Translates
                 }
                 else
                 {
+                    EggXlate.rData.ReadByte();                                 // skips B6
+                    EggXlate.rData.ReadByte();                                 // skips B7
                     // A later day than the last one logged restarts the hour count, so the next
                     // GetTime does not treat a smaller hour as a day rollover.
                     if (iJulianDayLast < iJulianDay)
@@ -412,10 +415,11 @@ namespace GALVEFEN.Translates
                     bReset = false;
 
                 // A day number below the last one means the year wrapped. For example, from day
-                // 365 to day 2 in a non-leap year gives 2 + 365 - 365 = 2 days.
+                // 365 to day 2 in a non-leap year gives 2 + 365 - 365 = 2 days. bYear already
+                // holds the new year, so the length is that of the year before it.
                 if (iJulianDay < iJulianDayLast)
                 {
-                    if (bLeapYear == true)
+                    if (((bYear - 1) % 4) == 0)
                         iDays = iJulianDay + 366 - iJulianDayLast;
                     else
                         iDays = iJulianDay + 365 - iJulianDayLast;
@@ -502,10 +506,19 @@ namespace GALVEFEN.Translates
         {
             //HS----------------------------------------------------
             sInputFile = inputFile;
-            FileStream fsInData = new FileStream(inputFile, FileMode.Open);
+            FileStream fsInData = new FileStream(inputFile, FileMode.Open, FileAccess.Read);
             rData = new BinaryReader(fsInData);
-            Schedules = new ArchiveTagConfig.tSTATIC_CONFIG(fsInData);
-            this._Initialize();
+            try
+            {
+                Schedules = new ArchiveTagConfig.tSTATIC_CONFIG(fsInData);
+                this._Initialize();
+            }
+            catch (Exception)
+            {
+                // The input file opened here is released when the output cannot be made.
+                fsInData.Close();
+                throw;
+            }
             //HE----------------------------------------------------
         }
         public EggXlate(string inputFile, Stream fInData)
@@ -562,8 +575,8 @@ namespace GALVEFEN.Translates
 
                         if (this.bPageBoundary == true)
                         {
-                            iError = this._CheckPageBoundary();
-                            if (iError == 0)
+                            // Pages without a marker are expected here, so they are no error.
+                            if (this._CheckPageBoundary() == 0)
                                 bLogging = true;
                         }
                     }
@@ -598,7 +611,7 @@ namespace GALVEFEN.Translates
                     // A missing value returns null, and the cast to String passes null through.
                     // The null case is handled in the check before the process starts.
                     sEditName = (String)settingsKey.GetValue("EditorName");
-                    sEditArgs = (String)settingsKey.GetValue("EditorArguments");
+                    sEditArgs = (String)settingsKey.GetValue("EditorArguments", "%f");
                     if (sEditName == "")
                     {
                         sEditName = "Excel";
@@ -611,6 +624,9 @@ namespace GALVEFEN.Translates
                     sEditArgs = "%f";
                 }
                 settingsKey.Close();
+                readerKey.Close();
+                galvefenKey.Close();
+                softwareKey.Close();
                 try
                 {
                     if (sEditName == "" || sEditName == null)
@@ -637,6 +653,9 @@ namespace GALVEFEN.Translates
             }
             catch (Exception ex)
             {
+                // A failed translation still releases both files.
+                w1.Close();
+                rData.Close();
                 MessageBox.Show(ex.ToString());
             }
         }
@@ -767,18 +786,18 @@ namespace GALVEFEN.Translates
                         else
                             bMortality = 0;
 
-                        // The extra decrement below is applied to the 15-bit count before the Max
-                        // test and the percentage calculation.
+                        // The extra decrement below is applied to the 15-bit count after the Max
+                        // test, before the percentage calculation.
                         iActivity %= 0x8000;
-
-                        if (iActivity > 0)
-                            iActivity--;
 
                         if (iActivity == 32767)		//32767 = 0x7FFF is max for a sample interval.
                             sActivity = "Max";
                         else
                         {
                             int iTemp;
+
+                            if (iActivity > 0)
+                                iActivity--;
 
                             // Percent of the interval, rounded to the nearest unit. For example,
                             // count 45 with a 60 s interval gives 45 * 1000 / 60 = 750, then (750
@@ -801,13 +820,13 @@ namespace GALVEFEN.Translates
             //HE----------------------------------------------------
         }
         /// <summary>
-        /// Creates the output CSV by replacing ".dat" in the input path. If the path has no ".dat",
-        /// the output path equals the input path.
+        /// Creates the output CSV beside the input file, with the input's extension changed to
+        /// ".csv".
         /// </summary>
         private void _Initialize()
         {
             //HS----------------------------------------------------
-            outputFile = sInputFile.Replace(".dat", ".csv");
+            outputFile = Path.ChangeExtension(sInputFile, ".csv");
 
             fsOutData = new FileStream(outputFile, FileMode.Create);
             w1 = new StreamWriter(fsOutData);
@@ -918,7 +937,11 @@ namespace GALVEFEN.Translates
                 // consumed without counting as a record word, but that check does not advance the
                 // stream, so the loop stays on the same word.
                 if (this.bPageBoundary == true)
-                    iError = this._CheckPageBoundary();
+                {
+                    // A page without its marker while logging is memory corruption (Err2).
+                    if (this._CheckPageBoundary() != 0)
+                        iError = 2;
+                }
                 else
                 {
                     switch (iBytes)
@@ -979,22 +1002,24 @@ namespace GALVEFEN.Translates
         private void _WriteDataLine()
         {
             //HS----------------------------------------------------
-            w1.Write("{0},{1},{2},{3:#00},{4},", time.sMeasId, time.iJulianDay,
-               time.iHours, time.iMinutes, time.fHours);
+            // Numbers take a decimal point whatever the machine's culture, as commas separate
+            // the columns.
+            w1.Write(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3:#00},{4},", time.sMeasId, time.iJulianDay,
+               time.iHours, time.iMinutes, time.fHours));
             if (Schedules.bSensors_B50[6] == true)
                 w1.Write("{0},", iQuadrant);
 
             if (Schedules.bSensors_B50[5] == true)
-                w1.Write("{0}{1},{2}%,", Temps[0].fTemp, Temps[0].strDescription, RH[0].fHumidity);
+                w1.Write(string.Format(CultureInfo.InvariantCulture, "{0}{1},{2}%,", Temps[0].fTemp, Temps[0].strDescription, RH[0].fHumidity));
 
             if (Schedules.bSensors_B50[4] == true)
-                w1.Write("{0}{1},{2}%,", Temps[1].fTemp, Temps[1].strDescription, RH[1].fHumidity);
+                w1.Write(string.Format(CultureInfo.InvariantCulture, "{0}{1},{2}%,", Temps[1].fTemp, Temps[1].strDescription, RH[1].fHumidity));
 
             if (Schedules.bSensors_B50[3] == true)
-                w1.Write("{0}{1},", Temps[2].fTemp, Temps[2].strDescription);
+                w1.Write(string.Format(CultureInfo.InvariantCulture, "{0}{1},", Temps[2].fTemp, Temps[2].strDescription));
 
             if (Schedules.bSensors_B50[2] == true)
-                w1.Write("{0}{1},", Temps[3].fTemp, Temps[3].strDescription);
+                w1.Write(string.Format(CultureInfo.InvariantCulture, "{0}{1},", Temps[3].fTemp, Temps[3].strDescription));
 
             if (Schedules.bSensors_B50[1] == true)
                 w1.Write("{0},", bLight);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace GALVEFEN.Translates
 {
@@ -87,7 +88,7 @@ namespace GALVEFEN.Translates
 		{
 			//data members
 			sInputFile = inputFile;
-			FileStream inDataStream = new FileStream(inputFile, FileMode.Open);
+			FileStream inDataStream = new FileStream(inputFile, FileMode.Open, FileAccess.Read);
 			rData = new BinaryReader(inDataStream);
 		}
 		public EggXlate_A(string inputFile, Stream fInData)
@@ -104,13 +105,14 @@ namespace GALVEFEN.Translates
 		{
 			#region Create Data File
 
+			StreamWriter wData = null;
 			try
 			{
-				// Creat output file
+				// Creat output file beside the input, whatever the input's extension
 				string sOutputFile;
-				sOutputFile = sInputFile.Replace(".dat", ".csv");
+				sOutputFile = Path.ChangeExtension(sInputFile, ".csv");
 				FileStream fOutData = new FileStream(sOutputFile, FileMode.Create);
-				StreamWriter wData = new StreamWriter(fOutData);
+				wData = new StreamWriter(fOutData);
 
 			#endregion
 
@@ -176,9 +178,9 @@ namespace GALVEFEN.Translates
 				#endregion
 				#region Loop until the end of File
 
-				// Each record is eight bytes, so the loop stops once fewer than nine bytes remain
+				// Each record is eight bytes, so the loop stops once fewer than eight bytes remain
 				// past the current position; a trailing partial record is never read.
-				while (lInputLength > (rData.BaseStream.Position + 8))
+				while (lInputLength >= (rData.BaseStream.Position + 8))
 				{
 					int iCount = 0;
 					bDataTrouble = false;
@@ -218,6 +220,10 @@ namespace GALVEFEN.Translates
 										bInHours = rData.ReadByte();
 
 										bInMinutes = rData.ReadByte();
+										// the full stamp sets the clock of the rows that follow
+										iJulianDay = iInJulianDay;
+										bHours = bInHours;
+										bMinutes = bInMinutes;
 									}
 									else
 									{
@@ -381,19 +387,20 @@ namespace GALVEFEN.Translates
 							// control looping of certain variables...
 							fHours = (float)iDaysE * 24 + ((float)bHoursE * (float)3600.0 + (float)((int)bMinutesE * 60) + (float)bSeconds) / 3600.0F;
 							// Time prints as hours followed by two-digit minutes, so 9:05 becomes
-							// 905.
-							wData.Write("{0},{1}{2:#00},{3},",
-								iJulianDay, bHours, bMinutes, fHours);
+							// 905. Numbers take a decimal point whatever the machine's culture, as
+							// commas separate the columns.
+							wData.Write(string.Format(CultureInfo.InvariantCulture, "{0},{1}{2:#00},{3},",
+								iJulianDay, bHours, bMinutes, fHours));
 							wData.Write("{0},{1},", iX, iY);
 							wData.Write("{0},", iQuadrant);
-							wData.Write("{0}{1},{2}%,",
-								fTemp1, sTempDescription1, fHumidity1);
-							wData.Write("{0}{1},{2}%,",
-								fTemp2, sTempDescription2, fHumidity2);
-							wData.Write("{0}{1},",
-									fTemp3, sTempDescription3);
-							wData.Write("{0}{1},",
-									fTemp4, sTempDescription4);
+							wData.Write(string.Format(CultureInfo.InvariantCulture, "{0}{1},{2}%,",
+								fTemp1, sTempDescription1, fHumidity1));
+							wData.Write(string.Format(CultureInfo.InvariantCulture, "{0}{1},{2}%,",
+								fTemp2, sTempDescription2, fHumidity2));
+							wData.Write(string.Format(CultureInfo.InvariantCulture, "{0}{1},",
+									fTemp3, sTempDescription3));
+							wData.Write(string.Format(CultureInfo.InvariantCulture, "{0}{1},",
+									fTemp4, sTempDescription4));
 							wData.WriteLine("{0},{1}", iPowerCycles, sOther);
 							// keep track of time for this log cycle
 							bSeconds += 60;
@@ -427,9 +434,7 @@ namespace GALVEFEN.Translates
 									{
 										if (iJulianDay > 366)
 										{
-											// After the year rolls over the day restarts at 0, not
-											// 1.
-											iJulianDay = 0;
+											iJulianDay = 1;
 											bYear++;
 										}
 									}
@@ -437,10 +442,11 @@ namespace GALVEFEN.Translates
 									{
 										if (iJulianDay > 365)
 										{
-											iJulianDay = 0;
+											iJulianDay = 1;
 											bYear++;
 										}
 									}
+									bLeapYear = (bYear % 4) == 0;
 								}
 							}
 						}
@@ -506,8 +512,9 @@ namespace GALVEFEN.Translates
 			}
 			catch (Exception ex)
 			{
-				// Any failure, including a truncated input, only shows a message; streams opened
-				// before the failure are left open.
+				// Any failure, including a truncated input, shows a message and releases both files.
+				if (wData != null) wData.Close();
+				rData.Close();
 				MessageBox.Show(ex.ToString());
 			}
 		}

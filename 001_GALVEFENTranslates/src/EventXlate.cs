@@ -62,20 +62,19 @@ namespace GALVEFEN.Translates
 		public EventXlate(string inputFile)
 		{
 			sInputFile = inputFile;
-			FileStream fData = new FileStream(inputFile, FileMode.Open);
+			FileStream fData = new FileStream(inputFile, FileMode.Open, FileAccess.Read);
 			rData = new BinaryReader(fData);
 		}
 
         public void Translate()
 		{
+            StreamWriter w1 = null;
 			try
 			{
-				// Replace changes every ".dat" in the path, including ones in folder names. A path
-				// with no ".dat" maps to itself, and FileMode.Create would then truncate the input
-				// file.
-				string outputFile = sInputFile.Replace(".dat", ".csv");
+				// The CSV goes beside the input, whatever the input's extension.
+				string outputFile = Path.ChangeExtension(sInputFile, ".csv");
 				FileStream fOutData = new FileStream(outputFile, FileMode.Create);
-                StreamWriter w1 = new StreamWriter(fOutData);
+                w1 = new StreamWriter(fOutData);
 
                 this.iPowerCycles = 0;
                 this.bLogging = true;
@@ -107,9 +106,9 @@ namespace GALVEFEN.Translates
                 long lFs1Len = this.rData.BaseStream.Length;
                 this.rData.BaseStream.Position = 0x113L;
                 this.bLeapYear = false;
-                // The loop stops when 10 or fewer bytes remain, so a final full record that ends
-                // exactly at the end of the file is never read.
-                while (lFs1Len > (this.rData.BaseStream.Position + 10L))
+                // The loop stops when fewer than 10 bytes remain, so a trailing partial record is
+                // never read.
+                while (lFs1Len >= (this.rData.BaseStream.Position + 10L))
                 {
                     if (this.bLogging)
                     {
@@ -328,7 +327,6 @@ namespace GALVEFEN.Translates
                                     case 8:
                                         if (((this.bTag == 0x13) || (this.bTag == 0x10)) || (this.bTag == 0x12))
                                         {
-                                            this.bStartSecond = this.bInput;
                                             if (this.bType == 1)
                                             {
                                                 this.bStartSecond = this.bInput;
@@ -417,6 +415,9 @@ namespace GALVEFEN.Translates
             }
             catch (Exception exception)
             {
+                // A failed translation still releases both files.
+                if (w1 != null) w1.Close();
+                this.rData.Close();
                 MessageBox.Show(exception.ToString());
             }
         }

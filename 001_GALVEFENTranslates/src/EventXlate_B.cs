@@ -65,9 +65,18 @@ namespace GALVEFEN.Translates
 		public EventXlate_B(string inputFile)
 		{
 			sInputFile = inputFile;
-			FileStream fData = new FileStream(inputFile, FileMode.Open);
+			FileStream fData = new FileStream(inputFile, FileMode.Open, FileAccess.Read);
 			EventXlate_B.rData = new BinaryReader(fData);
-            _Initialize();
+            try
+            {
+                _Initialize();
+            }
+            catch (Exception)
+            {
+                // The input file opened here is released when the output cannot be made.
+                fData.Close();
+                throw;
+            }
 		}
 
         public void Translate()
@@ -79,8 +88,8 @@ namespace GALVEFEN.Translates
                 // Records start at offset 280, one byte before the first page boundary at 281.
                 rData.BaseStream.Position = 280L;
                 int iBytesInDataBlock = iWords * 2;
-                // Like the older loop, this stops once 12 or fewer bytes remain.
-                while (lFs1Len > (rData.BaseStream.Position + iBytesInDataBlock))
+                // Like the older loop, this stops once fewer than 12 bytes remain.
+                while (lFs1Len >= (rData.BaseStream.Position + iBytesInDataBlock))
                 {
                     bDataTrouble = false;
                     if (!bLogging)
@@ -90,8 +99,11 @@ namespace GALVEFEN.Translates
                         _ReadFirstByteofWord();
                         if (bPageBoundary)
                         {
-                            iError = _CheckPageBoundary();
-                            if (iError== 0)
+                            int iErr = _CheckPageBoundary();
+                            // An out-of-sync error (3) stays for the message at the end.
+                            if (iError != 3)
+                                iError = iErr;
+                            if (iErr == 0)
                             {
                                 bLogging = true;
                             }
@@ -127,6 +139,9 @@ namespace GALVEFEN.Translates
             }
             catch (Exception exception)
             {
+                // A failed translation still releases both files.
+                w1.Close();
+                rData.Close();
                 MessageBox.Show(exception.ToString());
             }
         }
@@ -166,7 +181,7 @@ namespace GALVEFEN.Translates
 
         private void _Initialize()
         {
-            outputFile = sInputFile.Replace(".dat", ".csv");
+            outputFile = Path.ChangeExtension(sInputFile, ".csv");
             fsOutData = new FileStream(outputFile, FileMode.Create);
             w1 = new StreamWriter(fsOutData);
             lFs1Len = rData.BaseStream.Length;
@@ -212,7 +227,10 @@ namespace GALVEFEN.Translates
                 _ReadFirstByteofWord();
                 if (bPageBoundary)
                 {
-                    iError = _CheckPageBoundary();
+                    int iErr = _CheckPageBoundary();
+                    // An out-of-sync error (3) stays for the message at the end.
+                    if (iError != 3)
+                        iError = iErr;
                 }else
                 {
                     switch (this.Idx)
@@ -324,8 +342,7 @@ namespace GALVEFEN.Translates
                             if (((this.bTag == 0x13) || (this.bTag == 0x10)) || (this.bTag == 0x12))
                             {
                                 // Word 2 starts with the seconds as a signed byte. Its second byte
-                                // is read and discarded at line 665.
-                                this.iStartSecond = this.iInput;
+                                // is read and discarded below.
                                 if (this.bType == 1)
                                 {
                                     this.iStartSecond = this.iInput;

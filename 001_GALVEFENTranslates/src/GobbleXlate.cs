@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
@@ -13,7 +14,7 @@ namespace GALVEFEN.Translates
         //HS----------------------------------------------------
         protected const string sVersion = "0.01.00"; //	
         protected string sInputFile;
-        protected static BinaryReader rData;
+        protected BinaryReader rData;
 
         protected int iPowerCycles;
         protected int iGobbleNumber;
@@ -43,7 +44,7 @@ namespace GALVEFEN.Translates
         {
             //HS----------------------------------------------------
             sInputFile = inputFile;
-            fsInData = new FileStream(inputFile, FileMode.Open);
+            fsInData = new FileStream(inputFile, FileMode.Open, FileAccess.Read);
             rData = new BinaryReader(fsInData);
             //HE----------------------------------------------------
         }
@@ -57,7 +58,7 @@ namespace GALVEFEN.Translates
                 StreamWriter w1;
                 string outputFile;
 
-                outputFile = sInputFile.Replace(".dat", ".csv");
+                outputFile = Path.ChangeExtension(sInputFile, ".csv");
 
                 fsOutData = new FileStream(outputFile, FileMode.Create);
                 w1 = new StreamWriter(fsOutData);
@@ -112,7 +113,9 @@ namespace GALVEFEN.Translates
                         // and 0 s give 24 + 9000 / 3600 = 26.5.
                         fHours = (bDays * 24) + ((bHours * 3600) + (bMinutes * 60) + (bSeconds)) / 3600f;
                         iGobbleNumber++;
-                        w1.WriteLine("{0},{1},{2}", fHours, iGobbleNumber, iPowerCycles);
+                        // A decimal point whatever the machine's culture, as commas separate the
+                        // columns.
+                        w1.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", fHours, iGobbleNumber, iPowerCycles));
                         bPowerUp = false;
                     }
                     else

@@ -3,6 +3,7 @@ using System.IO;
 using GALVEFEN.Configuarations;
 using ArchiveTagConfig = GALVEFEN.Configuarations.ArchiveTagConfig;
 using System.Diagnostics;
+using System.Globalization;
 using Microsoft.Win32; // Registry
 using System.Security.Permissions; // Necessary for opening the spreadsheet editor after the translation is done
 
@@ -58,12 +59,20 @@ namespace GALVEFEN.Translates
 		{			
 			sInputFile = inputFile;
 			
-			FileStream fStream = new FileStream(inputFile, FileMode.Open);			
+			FileStream fStream = new FileStream(inputFile, FileMode.Open, FileAccess.Read);			
 			rData = new BinaryReader (fStream);		
 			
-   		 	Schedules = new ArchiveTagConfig.tSTATIC_CONFIG(fStream);
-			
-			_Initialize();
+			try
+			{
+   		 		Schedules = new ArchiveTagConfig.tSTATIC_CONFIG(fStream);
+				_Initialize();
+			}
+			catch (System.Exception)
+			{
+				// The input file opened here is released when the output cannot be made.
+				fStream.Close();
+				throw;
+			}
 		}
 
 		public S330Xlate_A(string inputFile, Stream fInData)
@@ -128,7 +137,7 @@ namespace GALVEFEN.Translates
                 
 				// Stops once fewer than one full record (iWords words of two bytes) remains, so a
 				// trailing partial record is never read.
-				while(lFs1Len > rData.BaseStream.Position + iDataEnd)
+				while(lFs1Len >= rData.BaseStream.Position + iDataEnd)
 				{
 					bDataTrouble = false;
 					// After a 0xFF power-cycle marker logging stops, and bytes are skipped one at
@@ -139,8 +148,8 @@ namespace GALVEFEN.Translates
 				   
 						if (bPageBoundary)
 						{
-							iError = _CheckPageBoundary();
-							if(iError == 0)
+							// Pages without a marker are expected here, so they are no error.
+							if(_CheckPageBoundary() == 0)
 							{
 								bLogging = true;														
 							}							
@@ -176,7 +185,7 @@ namespace GALVEFEN.Translates
 				try
 				{
 					sExcelProgramLocation = (string)settingsKey.GetValue("EditorName");
-					sExcelProgramArgument = (string)settingsKey.GetValue("EditorArguments");
+					sExcelProgramArgument = (string)settingsKey.GetValue("EditorArguments", "%f");
 				}
 				catch (System.Exception)
 				{				
@@ -185,6 +194,9 @@ namespace GALVEFEN.Translates
 				}
 
 				settingsKey.Close(); 
+				galvefenReaderKey.Close();
+				galvefenKey.Close();
+				softwareKey.Close();
 
 				// Assign default values if user did not enter the program's name in the dialog box
 				if (sExcelProgramLocation=="" || sExcelProgramLocation == null)
@@ -213,6 +225,9 @@ namespace GALVEFEN.Translates
 			} // End try for outer FileStream
 			catch(System.Exception e)
 			{
+				// A failed translation still releases both files.
+				w1.Close();
+				rData.Close();
 				MessageBox.Show(e.ToString());
 			}
 		}	
@@ -333,9 +348,6 @@ namespace GALVEFEN.Translates
 
 					if(Temps[2].AtoD_Val != 0xD8)
 						time.bNewDay = false;
-					// The second temperature is followed by one extra decrement, so bit 2 is
-					// skipped after it.
-					iSens--;
 
 					break;
 				case 2:	// Get the 2nd light value.
@@ -410,9 +422,8 @@ namespace GALVEFEN.Translates
 		
 		private void _Initialize()
 		{						
-			// The output path is the input path with ".dat" replaced by ".csv"; if the name has no
-			// ".dat", the output path is the same as the input path.
-			outputFile = sInputFile.Replace(".dat",".csv");
+			// The output path is the input path with its extension changed to ".csv".
+			outputFile = Path.ChangeExtension(sInputFile, ".csv");
 			
 			fsOutData = new FileStream(outputFile, FileMode.Create);			
 			w1        = new StreamWriter(fsOutData);
@@ -515,7 +526,9 @@ namespace GALVEFEN.Translates
 										
 				if (bPageBoundary)
 				{
-					iError = _CheckPageBoundary();
+					// A page without its marker while logging is memory corruption (Err2).
+					if(_CheckPageBoundary() != 0)
+						iError = 2;
 				}
 				else
 				{
@@ -578,39 +591,41 @@ namespace GALVEFEN.Translates
 		{
 			// Columns must appear in the same order as in _WriteHeader, and under the same sensor
 			// bits, or data and headings will no longer line up.
-			w1.Write("{0},{1},{2},{3:#00},{4},", time.sMeasId, time.iJulianDay, time.iHours,
-				time.iMinutes, time.fHours);	
+			// Numbers take a decimal point whatever the machine's culture, as commas separate the
+			// columns.
+			w1.Write(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3:#00},{4},", time.sMeasId, time.iJulianDay, time.iHours,
+				time.iMinutes, time.fHours));	
 
 			if(Schedules.bSensors_B50.Get(6))
 				w1.Write("{0},", iQuadrant);
 
 			if(Schedules.bSensors_B50.Get(5))
 			{
-				w1.Write("{0}{1},{2}%,", Temps[0].fTemp, Temps[0].strDescription, 
-					RH[0].fHumidity);
+				w1.Write(string.Format(CultureInfo.InvariantCulture, "{0}{1},{2}%,", Temps[0].fTemp, Temps[0].strDescription, 
+					RH[0].fHumidity));
 			}
       
 			if(Schedules.bSensors_B50.Get(4))
 			{						
 				if(TranslateOption == eTranslateOptions.Raw)
 				{
-					w1.Write("{0:X},{1:X},{2},{3},",Depth.iRawTemp,Depth.iRawPressure, 					
-					Depth.fAtmPressure, Depth.fDepth);					
+					w1.Write(string.Format(CultureInfo.InvariantCulture, "{0:X},{1:X},{2},{3},",Depth.iRawTemp,Depth.iRawPressure, 					
+					Depth.fAtmPressure, Depth.fDepth));					
 				}
 				else if(TranslateOption == eTranslateOptions.Transitional)
 				{
-					w1.Write("{0},{1},{2},{3},",Depth.fTemp,Depth.iRawPressure, 					
-					Depth.fAtmPressure, Depth.fDepth);										
+					w1.Write(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},",Depth.fTemp,Depth.iRawPressure, 					
+					Depth.fAtmPressure, Depth.fDepth));										
 				}
 				else
 				{					 
-					w1.Write("{0},{1},{2},{3},",Depth.fTemp,Depth.fPressure, 					
-						Depth.fAtmPressure, Depth.fDepth);																			
+					w1.Write(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},",Depth.fTemp,Depth.fPressure, 					
+						Depth.fAtmPressure, Depth.fDepth));																			
 				}
 			}
 
 			if(Schedules.bSensors_B50.Get(3))
-				w1.Write("{0}{1},",Temps[2].fTemp, Temps[2].strDescription);
+				w1.Write(string.Format(CultureInfo.InvariantCulture, "{0}{1},",Temps[2].fTemp, Temps[2].strDescription));
 
 			if(Schedules.bSensors_B50.Get(2))
 			{
@@ -674,7 +689,7 @@ namespace GALVEFEN.Translates
 			if(Schedules.bSensors_B50.Get(5))
 			{
 				iNumTempSensors++;
-				Temps[1].SensorType = (int) Temperature.eTempSensorTypes.SHT11_Range8_48c;
+				Temps[0].SensorType = (int) Temperature.eTempSensorTypes.SHT11_Range8_48c;
 				sTmp = "Temp" + Convert.ToString(iNumTempSensors) + ": ,";
 				sTmp += "Sensor temperature from 8-48 in degrees Celsius.";
 				sTmp += " Resolution 0.16C.";
@@ -692,7 +707,7 @@ namespace GALVEFEN.Translates
 			if(Schedules.bSensors_B50.Get(4))
 			{
 				iNumTempSensors++;
-				Temps[0].SensorType = (int) Temperature.eTempSensorTypes.Intersema;
+				Temps[1].SensorType = (int) Temperature.eTempSensorTypes.Intersema;
 				sTmp = "Temp" + Convert.ToString(iNumTempSensors) + ": ,";
 				sTmp += "Sensor temperature in degrees Celsius. ";
 				sTmp += "Resolution 0.5C.";
@@ -819,7 +834,8 @@ namespace GALVEFEN.Translates
 				iJulianDay += rData.ReadByte();
 
 				// Right after a reset the header's date and time become the reference for elapsed
-				// time; otherwise they are only compared to detect a day rollover.
+				// time; otherwise they are only compared to detect a day rollover, and the hour
+				// and minute bytes are read past.
 				if(bReset)
 				{
 					iYearLast = bYear;
@@ -830,6 +846,8 @@ namespace GALVEFEN.Translates
 				}
 				else
 				{
+					rData.ReadByte();
+					rData.ReadByte();
 				 	// Day has rolled over
 					if(iJulianDayLast < iJulianDay)
 					{
@@ -880,7 +898,7 @@ namespace GALVEFEN.Translates
 							this.iJulianDay = 1;
 							this.bYear++;
 						}
-						else if(iJulianDay > 365)
+						else if(!this.bLeapYear && iJulianDay > 365)
 						{
 							this.iJulianDay = 1;
 							this.bYear++;
@@ -946,10 +964,10 @@ namespace GALVEFEN.Translates
 				}
 
 				// When the Julian day goes down, the year has wrapped, so the day count is taken
-				// over the year boundary.
+				// over the year boundary, in the year before bYear.
 				if(this.iJulianDay < this.iJulianDayLast)
 				{
-					if(this.bLeapYear)
+					if((this.bYear - 1) % 4 == 0)
 					{
 						iDay = this.iJulianDay + 366 - this.iJulianDayLast;
 					}
