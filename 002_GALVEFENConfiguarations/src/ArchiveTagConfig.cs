@@ -246,17 +246,18 @@ namespace GALVEFEN.Configuarations
 
                 ucByte_B18 = 0;
 
-                // The current time
-                ucYear = (byte)(DateTime.Today.Year % 100);
-                // Integer division makes day 1 to 6 week 1 and day 7 week 2. Example: DayOfYear
-                // 365 gives week 53.
-                ucWeek = (byte)(1 + DateTime.Today.DayOfYear / 7);
+                // The current time, taken once so that the date and the time agree
+                DateTime now = DateTime.Now;
+                ucYear = (byte)(now.Year % 100);
+                // Days 1 to 7 are week 1 and days 8 to 14 week 2. Example: DayOfYear 365 gives
+                // week 53.
+                ucWeek = (byte)(1 + (now.DayOfYear - 1) / 7);
                 // Stored in two bytes because the day of the year can be as high as 366.
-                usJulianDay = (ushort)(DateTime.Today.DayOfYear);
+                usJulianDay = (ushort)(now.DayOfYear);
 
                 byte ucDayOfWeek=0x00;
                 // One bit per day, from Sunday 0x40 down to Saturday 0x01, so bit 7 is never set.
-                switch(((byte)DateTime.Today.DayOfWeek))
+                switch(((byte)now.DayOfWeek))
                 {
                     case 0: ucDayOfWeek = 0x40; break; // Sunday - 0x40
                     case 1: ucDayOfWeek = 0x20; break; // Monday - 0x20
@@ -268,12 +269,9 @@ namespace GALVEFEN.Configuarations
                 } 
                 bClockDayOfWeek = new tBits(1, ucDayOfWeek);
 
-                // The time is read from DateTime.Now and the date from DateTime.Today, in separate
-                // calls, so a block made around midnight can pair one day's date with the next
-                // day's time.
-                ucHour = (byte)(DateTime.Now.Hour % 100); 
-                ucMinute = (byte)(DateTime.Now.Minute % 100); 
-                ucSec = (byte)(DateTime.Now.Second % 100);
+                ucHour = (byte)(now.Hour % 100); 
+                ucMinute = (byte)(now.Minute % 100); 
+                ucSec = (byte)(now.Second % 100);
             }
 
             /// <summary>
@@ -326,10 +324,9 @@ namespace GALVEFEN.Configuarations
                 }
                 catch(Exception)
                 {
-                    // A failed read, such as a stream shorter than 27 bytes, is swallowed: fields
-                    // not yet read stay zero, bClockDayOfWeek may stay null, and closing the
-                    // reader also closes the caller's stream.
-                    reader.Close();
+                    // A failed read, such as a stream shorter than 27 bytes, goes to the caller,
+                    // who owns the stream; closing the reader would close it.
+                    throw;
                 }
             }
 

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using GALVEFEN.Configuarations.ArchiveTagConfig;
 using Xunit;
@@ -41,6 +42,21 @@ namespace GALVEFEN.Tests
             Assert.False(read.bMeas3OnHourB[17]);
             Assert.True(read.bMeas3OnHourB[16]);
             Assert.Equal(900, read.usMeas2IntA);
+
+            // Written again, the block is the same bytes (the study elevation, 20, among them).
+            var again = new MemoryStream();
+            read.WriteFile(again);
+            Assert.Equal(stream.ToArray(), again.ToArray());
+        }
+
+        [Fact]
+        public void Config_blocks_hand_read_and_write_failures_to_the_caller()
+        {
+            var shortStream = new MemoryStream(new byte[20]);
+            Assert.Throws<EndOfStreamException>(() => new tDELTA_CONFIG(shortStream));
+            Assert.Throws<EndOfStreamException>(() => new tSTATIC_CONFIG(new MemoryStream(new byte[100])));
+            Assert.True(shortStream.CanRead, "the caller's stream stays open");
+            Assert.Throws<NotSupportedException>(() => new tSTATIC_CONFIG().WriteFile(new MemoryStream(new byte[100])));
         }
 
         [Fact]

@@ -1827,10 +1827,8 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 			// The block starts 29 bytes into the stream. WriteFile seeks to the same offset, so
 			// the two must change together.
 			binRdr.BaseStream.Position = 29;
-			// If the stream ends early or a read fails, the exception is swallowed and the reader
-			// is closed. Fields that were not reached keep their default values: null for the
-			// tBits fields, zero for the numbers, and the zero-filled arrays made by the field
-			// initialisers.
+			// If the stream ends early or a read fails, the exception goes to the caller, who owns
+			// the stream.
 			try
 			{
 				/**   ===================================================================================   **/
@@ -1865,11 +1863,9 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 				tbCConst_B18[1] = binRdr.ReadByte();
 				tbCConst_B18[2] = binRdr.ReadByte();
 						
-				// ReadInt16 takes the low byte first, unlike every other two-byte field here.
-				// WriteFile writes this value high byte first, so a value written and read back
-				// has its bytes swapped. For example, 20 is written as 0x00 0x14 and read back as
-				// 0x1400 = 5120.
-				sStudyElevation_B21 = binRdr.ReadInt16();		// B 21,22   20 Pressure Offset                                           May        ;	
+				// High byte first, as WriteFile writes it. For example, 0x00 0x14 gives 20.
+				sStudyElevation_B21 = (short)(binRdr.ReadByte() * 256);
+				sStudyElevation_B21 += binRdr.ReadByte();		// B 21,22   20 Pressure Offset                                           May        ;	
 
 				ucEventTrigger_B23 = binRdr.ReadByte();			// B 23      21 Transmit Hour                                             May        ;		
 				ucCalibBarometer_B24 = binRdr.ReadByte();		// B 24      22 User Defined Number                                       May        ;	
@@ -2093,9 +2089,8 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 			}
 			catch (Exception)
 			{
-				// Closing the BinaryReader also closes the stream passed in. This only happens on
-				// failure; after a successful read the reader and the stream are left open.
-				binRdr.Close();
+				// The reader is left open, as closing it would close the caller's stream.
+				throw;
 			}
 
 		}
@@ -2136,9 +2131,8 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 
 		/// <summary>
 		/// Writes the block in the same fixed field order the stream constructor reads, starting at
-		/// offset 29. It always returns 0, even when a write fails. On failure the exception is
-		/// swallowed after the writer is closed, and the bytes already written stay in the stream.
-		/// On success the writer is not closed or flushed.
+		/// offset 29, and returns 0. A failed write throws to the caller, who owns the stream. The
+		/// writer is not closed or flushed.
 		/// </summary>
 		public int WriteFile(Stream sTagConfigStream)
 		{
@@ -2377,9 +2371,8 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 			}
 			catch (Exception)
 			{
-				binWriter.Close();
-
-
+				// The writer is left open, as closing it would close the caller's stream.
+				throw;
 			}
 
 			return (0);
