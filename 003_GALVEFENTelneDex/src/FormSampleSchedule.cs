@@ -22,6 +22,7 @@ namespace GALVEFEN.TelneDex
 		public static string m_strMeas2 = "Pressure";
 		public System.Drawing.Bitmap bIconA = new Bitmap( "C:\\Program Files\\Example Vendor, Inc\\GALVEFENReader\\Aselected.bmp" );
 		private System.Windows.Forms.TabPage m_tabPageCurrent = null;
+		private Font fontWeek;
 
         public static byte m_OnHrAuxA = 0;
         public static byte m_OnHrAuxB = 0;
@@ -278,7 +279,7 @@ namespace GALVEFEN.TelneDex
             this.tabControlSchedule.SelectedIndex = 0;
             this.tabControlSchedule.Size = new System.Drawing.Size(480, 448);
             this.tabControlSchedule.TabIndex = 4;
-            this.tabControlSchedule.Click += new System.EventHandler(this.tabControlSchedule_Click);
+            this.tabControlSchedule.SelectedIndexChanged += new System.EventHandler(this.tabControlSchedule_Click);
             // 
             // tabPageA
             // 
@@ -1373,7 +1374,10 @@ namespace GALVEFEN.TelneDex
 			}
 			
 			if(e.Column == 2) 
-				e.TextFont = new Font(e.TextFont.Name, e.TextFont.Size, FontStyle.Bold);			
+			{	// One bold font serves every paint of the week column.
+				if(fontWeek == null) fontWeek = new Font(e.TextFont.Name, e.TextFont.Size, FontStyle.Bold);
+				e.TextFont = fontWeek;
+			}
 		}
 
 
@@ -1432,9 +1436,10 @@ namespace GALVEFEN.TelneDex
 		}
 
 		/// <summary>
-		/// Packs the dialog back into m_btTagFile and returns true if any start time or duration
-		/// was rejected. btnOK_Click closes the form only when this returns false. Fields that pass
-		/// their check are still written even when another field fails.
+		/// Packs the dialog back into m_btTagFile and returns true if any start time, duration or
+		/// interval was rejected. btnOK_Click closes the form only when this returns false. Fields
+		/// that pass their check are still written even when another field fails, but for the
+		/// intervals, which are written only when all of them pass.
 		/// </summary>
 		private bool SaveSampleSchedule()
 		{
@@ -1490,10 +1495,9 @@ namespace GALVEFEN.TelneDex
 			AB = AB << 3;
             m_btTagFile[63] = (byte)AB;
 			byte B= 0;
-			B = System.Convert.ToByte(this.txtBxStartTime_A.Text);
-            // The start hour must be 0-23 and the duration 0-24. Anything else is reported and the
-            // byte is left unchanged.
-            if (B < 24)
+            // The start hour must be 0-23 and the duration 0-24. Anything else, text that is no
+            // such number among it, is reported and the byte is left unchanged.
+            if (byte.TryParse(this.txtBxStartTime_A.Text, out B) && B < 24)
             {
                 m_btTagFile[64] = B;
             }
@@ -1501,22 +1505,19 @@ namespace GALVEFEN.TelneDex
 			{	MessageBox.Show("Error: Schedule 'A' start time should be >= 0 and < 24");
 				bRV = true;
 			}
-			B = System.Convert.ToByte(this.txtBxStartTime_B.Text);
-            if (B < 24)
+            if (byte.TryParse(this.txtBxStartTime_B.Text, out B) && B < 24)
                 m_btTagFile[65] = B;
 			else
 			{	MessageBox.Show("Error: Schedule 'B' start time should be >= 0 and < 24");
 				bRV = true;
 			}
-			B = System.Convert.ToByte(this.txtBxDuration_A.Text);
-            if (B < 25)
+            if (byte.TryParse(this.txtBxDuration_A.Text, out B) && B < 25)
                 m_btTagFile[66] = B;
 			else
 			{	MessageBox.Show("Error: Schedule 'A' duration should be >= 0 and < 25");
 				bRV = true;
 			}
-			B = System.Convert.ToByte(this.txtBxDuration_B.Text);
-            if (B < 25)
+            if (byte.TryParse(this.txtBxDuration_B.Text, out B) && B < 25)
                 m_btTagFile[67] = B;
 			else
 			{	MessageBox.Show("Error: Schedule 'B' duration should be >= 0 and < 25");
@@ -1527,6 +1528,16 @@ namespace GALVEFEN.TelneDex
 			int High = 0;
 			int Low = 0;
 			
+			// An interval that is not a whole number of seconds from 0 to 65535 is reported, and
+			// no interval is written.
+			foreach(TextBox box in new TextBox[] { txtBxSecMeas1R2_A, txtBxSecMeas2R2_A, txtBxSecMeas1R2_B,
+				txtBxSecMeas2R2_B, txtBxSecMeas1R1_A, txtBxSecMeas2R1_A, txtBxSecMeas1R1_B, txtBxSecMeas2R1_B })
+			{
+				if(!int.TryParse(box.Text, out Val) || Val < 0 || Val > 0xFFFF)
+				{	MessageBox.Show("Error: Sampling intervals should be >= 0 and < 65536 seconds");
+					return true;
+				}
+			}
 
 			// Each interval is stored as a 16-bit big-endian word, high byte first. For example,
 			// 180 is written as 0x00, 0xB4. The value 65535 (0xFF, 0xFF) marks a disabled
@@ -1537,7 +1548,6 @@ namespace GALVEFEN.TelneDex
 			String S1 = this.txtBxSecMeas2R2_A.Text;
 	
 			Val = (int)Convert.ToInt32(S);
-			// Only the low 16 bits are kept. A value above 65535 would wrap.
 			High = (int)((Val & 0xFF00)>>8);
 			Low = (int)(Val & 0x00FF);
             m_btTagFile[68] = (byte)High;
@@ -1613,8 +1623,10 @@ namespace GALVEFEN.TelneDex
 		/// </summary>
 		protected void HrBtns_A_Color()
 		{
-			int iStartHr = System.Convert.ToInt32(txtBxStartTime_A.Text);
-			int iDuration = System.Convert.ToInt32(txtBxDuration_A.Text);
+			int iStartHr, iDuration;
+			// Text that is not an hour 0-23 and a duration 0-24 leaves the buttons as they are.
+			if(!int.TryParse(txtBxStartTime_A.Text, out iStartHr) || !int.TryParse(txtBxDuration_A.Text, out iDuration)
+				|| iStartHr < 0 || iStartHr > 23 || iDuration < 0 || iDuration > 24) return;
 			int iEndHr = iStartHr + iDuration;
 			if(iEndHr > 23)
 			{
@@ -1741,8 +1753,9 @@ namespace GALVEFEN.TelneDex
 		/// </summary>
 		protected void HrBtns_B_Color()
 		{
-			int iStartHr = System.Convert.ToInt32(txtBxStartTime_B.Text);
-			int iDuration = System.Convert.ToInt32(txtBxDuration_B.Text);
+			int iStartHr, iDuration;
+			if(!int.TryParse(txtBxStartTime_B.Text, out iStartHr) || !int.TryParse(txtBxDuration_B.Text, out iDuration)
+				|| iStartHr < 0 || iStartHr > 23 || iDuration < 0 || iDuration > 24) return;
 			int iEndHr = iStartHr + iDuration;
 			if(iEndHr > 23)
 			{

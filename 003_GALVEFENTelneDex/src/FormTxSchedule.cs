@@ -27,6 +27,7 @@ namespace GALVEFEN.TelneDex
         public System.Windows.Forms.DataGrid dataGridTxDaily_A;
         public System.Windows.Forms.DataGrid dataGridTxDaily_B;
         private TabPage m_tabPageCurrent;
+        private Font fontWeek;
         public ArchiveTagConfig.tSTATIC_CONFIG Schedules;
 
         private HrsButtonArray hrsArrayA;
@@ -234,7 +235,7 @@ namespace GALVEFEN.TelneDex
             this.tabControlSchedule.SelectedIndex = 0;
             this.tabControlSchedule.Size = new System.Drawing.Size(518, 304);
             this.tabControlSchedule.TabIndex = 3;
-            this.tabControlSchedule.Click += new System.EventHandler(this.tabControlSchedule_Click);
+            this.tabControlSchedule.SelectedIndexChanged += new System.EventHandler(this.tabControlSchedule_Click);
             // 
             // tabPageA
             // 
@@ -1091,8 +1092,10 @@ namespace GALVEFEN.TelneDex
             //Each time a new week
             if (e.Column == 2)
             {
-                // Only the Week column is drawn in bold.
-                e.TextFont = new Font(e.TextFont.Name, e.TextFont.Size, FontStyle.Bold);
+                // Only the Week column is drawn in bold, with one font for every paint.
+                if (fontWeek == null)
+                    fontWeek = new Font(e.TextFont.Name, e.TextFont.Size, FontStyle.Bold);
+                e.TextFont = fontWeek;
             }
         }
         private void dataGridTxWeek_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -1262,7 +1265,6 @@ namespace GALVEFEN.TelneDex
             }
 
             byte dtyB01 = 0;
-            dtyA01 = 0;
             if (chckBxDay1_B.Checked)
             {
                 dtyB01 |= 0x40;
@@ -1403,10 +1405,12 @@ namespace GALVEFEN.TelneDex
 
         protected void HrBtns_B_Color()
         {
-            // Start and duration are read from the text boxes. Non-numeric text makes
-            // Convert.ToInt32 throw a FormatException.
-            int StartArea = Convert.ToInt32(this.txtBxStartTime_B.Text);
-            int Duration = Convert.ToInt32(this.txtBxDuration_B.Text);
+            // Start and duration are read from the text boxes. Text that is not an hour 0-23 and
+            // a duration 0-24 leaves the buttons as they are.
+            int StartArea, Duration;
+            if (!int.TryParse(this.txtBxStartTime_B.Text, out StartArea) || !int.TryParse(this.txtBxDuration_B.Text, out Duration)
+                || StartArea < 0 || StartArea > 23 || Duration < 0 || Duration > 24)
+                return;
             int EndArea = StartArea + Duration;
             // For example, start 20 with duration 6 gives an end of 26, which becomes 2. Hours 20
             // to 23 and 0 to 1 are then Tomato. Start 0 with duration 24 gives an end of 0, and

@@ -60,6 +60,52 @@ namespace GALVEFEN.Tests
             });
         }
 
+        [Theory]
+        [InlineData("txtBxStartTime_A", "x", "Error: Schedule 'A' start time should be >= 0 and < 24")]
+        [InlineData("txtBxDuration_B", "300", "Error: Schedule 'B' duration should be >= 0 and < 25")]
+        [InlineData("txtBxSecMeas1R1_B", "70000", "Error: Sampling intervals should be >= 0 and < 65536 seconds")]
+        public void OK_reports_a_value_out_of_range_and_keeps_the_dialog_open(string box, string text, string message)
+        {
+            WithForm(form =>
+            {
+                Run.Get<TextBox>(form, box).Text = text;
+                var shown = Ui.Run(Run.Get<Button>(form, "btnOK").PerformClick);
+                Assert.Equal(new[] { message }, shown);
+                Assert.True(form.Visible);
+                Assert.Equal(180, form.m_btTagFile[80] * 256 + form.m_btTagFile[81]);
+            });
+        }
+
+        /// <summary>
+        /// Text that is no hour in the start box leaves the hour buttons as they are when the
+        /// schedule's tab is shown again.
+        /// </summary>
+        [Theory]
+        [InlineData(false, "txtBxStartTime_A", "tabPageA", "hrsArrayA", 21)]
+        [InlineData(true, "txtBxStartTime_B", "tabPageB", "hrsArrayB", 3)]
+        public void Switching_tabs_with_no_hour_in_the_start_box_keeps_the_hour_buttons(bool tx, string box, string tab, string hours, int hour)
+        {
+            Run.InBin(() =>
+            {
+                Form form = tx ? (Form)new FormTxSchedule() : new FormSampleSchedule { m_btTagFile = TagBytes() };
+                form.Show();
+                Application.DoEvents();
+                try
+                {
+                    var tabs = Run.Get<TabControl>(form, "tabControlSchedule");
+                    var page = (TabPage)Run.Field(form, tab);
+                    Color before = ((HrsButtonArray)Run.Field(form, hours))[hour].BackColor;
+                    tabs.SelectedTab = tabs.TabPages[1 - tabs.TabPages.IndexOf(page)];
+                    Run.Call(form, "tabControlSchedule_Click", tabs, EventArgs.Empty);
+                    Run.Get<TextBox>(form, box).Text = "x";
+                    tabs.SelectedTab = page;
+                    Run.Call(form, "tabControlSchedule_Click", tabs, EventArgs.Empty);
+                    Assert.Equal(before, ((HrsButtonArray)Run.Field(form, hours))[hour].BackColor);
+                }
+                finally { form.Dispose(); }
+            });
+        }
+
         static void Mouse(Button button, string what, int x)
         {
             typeof(Control).GetMethod(what, BindingFlags.Instance | BindingFlags.NonPublic)
