@@ -122,8 +122,11 @@ namespace GALVEFEN.TagReader
             aDocument = new XmlDocument();
             // A null resolver keeps external DTDs and entities from being fetched while loading.
             aDocument.XmlResolver = null;
-            // Relative to the working directory, not the executable's folder.
+            // Relative to the working directory, not the executable's folder. Without the file no
+            // sensor is listed, and Load reports the missing Xml file.
             xmlPath = Directory.GetCurrentDirectory() + "\\Xml\\XMLSensorStrings.xml";
+            if (!File.Exists(xmlPath))
+                return;
             
             aDocument.Load(xmlPath);
 

@@ -40,6 +40,9 @@ namespace GALVEFEN.TagReader
             // every radio button unchecked.
             sOffloadOption = (string)sub2Key.GetValue(@"Offload_Option");
             sub2Key.Close(); //close until need it
+            sub1Key.Close();
+            subKey.Close();
+            key.Close();
 
             // Radio buttons. Assume that radioBtnCalibData is CHECKED
             // when form loaded. Need to uncheck it and check the 
@@ -125,6 +128,9 @@ namespace GALVEFEN.TagReader
             }
             // close regstry
             sub2Key.Close(); 
+            sub1Key.Close();
+            subKey.Close();
+            key.Close();
 
 
             // close form

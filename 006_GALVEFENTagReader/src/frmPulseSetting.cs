@@ -131,8 +131,11 @@ namespace GALVEFEN.TagReader
                 chkBxCodedPulsesEnabled.Visible = false;
             }
 
-            // Coded mode returns early, so the rate boxes keep their designer defaults instead of
-            // the Schedules values.
+            // Each assignment throws ArgumentOutOfRangeException if the stored value lies outside
+            // that box's Minimum to Maximum, e.g. a default rate under 20. Coded mode returns
+            // early, so the default rate box keeps its designer default; the code sets the period.
+            numericUpDownActPulseRate.Value = Schedules.decActivityPR;
+            numericUpDownMortPulseRate.Value = Schedules.decMortalityPR;
             if (Schedules.bCoded)
             {
                 lblDefPulseRate.Visible = true;
@@ -151,10 +154,6 @@ namespace GALVEFEN.TagReader
                 return;
             }
 
-            // Each assignment throws ArgumentOutOfRangeException if the stored value lies outside
-            // that box's Minimum to Maximum, e.g. a default rate under 20.
-            numericUpDownActPulseRate.Value = Schedules.decActivityPR;
-            numericUpDownMortPulseRate.Value = Schedules.decMortalityPR;
             numericUpDownPulseRate.Value = Schedules.decDefaultPR;
             lblDefPulseRate.Visible = true;
             lblDefPulseRate.Text = "Default Pulse Rate:";
@@ -194,6 +193,8 @@ namespace GALVEFEN.TagReader
                 // Mortality hours and no-activity hours are both taken from the same box, so they
                 // always match.
                 Schedules.decMortalityHrs = numericUpDownHrsNoActivity.Value;
+                // Coded pulses are switched on or off here, on OK, as the box shows them.
+                Schedules.bCoded = chkBxCodedPulsesEnabled.Checked;
                 if (Schedules.bCoded)
                 {
                     // If nothing is selected the cast gives null and Convert.ToDecimal(null) gives
@@ -412,7 +413,6 @@ namespace GALVEFEN.TagReader
                 lblMortPulseRate.Visible = false;
                 numericUpDownMortPulseRate.Visible = false;
                 lbl_ppm1.Visible = false;
-                Schedules.bCoded = true;
                 // Index 8 of the designer list is "12", group A's default; selecting group 0
                 // afterwards refills the list and selects "12" again.
                 listCodes.SelectedIndex = 8;
@@ -436,7 +436,6 @@ namespace GALVEFEN.TagReader
             listCodeGroups.Visible = false;
             listCodes.Visible = false;
             txtBxPulseWidth.Visible = true;
-            Schedules.bCoded = false;
             if (Schedules.bActivitySensor)
             {
                 lblMortPulseRate.Visible = false;

@@ -715,7 +715,7 @@ namespace GALVEFEN.TagReader
 					{
 						s=i+1;
 					}
-					else if (g!=0)
+					else if (g!=0 && !bMeasOnHourA.Get(i-1))
 					{
 						// An on hour after a gap starts a new run. This lets a run that wraps past
 						// midnight be reported by its late start.
@@ -777,7 +777,7 @@ namespace GALVEFEN.TagReader
 					{
 						s=i+1;
 					}
-					else if (g!=0)
+					else if (g!=0 && !bMeasOnHourB.Get(i-1))
 					{
 						s=i+1;
 					}

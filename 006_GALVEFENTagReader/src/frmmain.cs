@@ -233,7 +233,7 @@ namespace GALVEFEN.TagReader
         /// </summary>
         private void translateRawDataFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Stream myStream;
+            Stream myStream = null;
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
             EventXlate_B EvtXlate_B;
             EventXlate EvtXlate;
@@ -255,7 +255,6 @@ namespace GALVEFEN.TagReader
             {
                 try
                 {
-                    openFileDialog1.OpenFile();
                     if ((myStream = openFileDialog1.OpenFile()) != null)
                     {
                         String sPath = openFileDialog1.FileName;
@@ -335,7 +334,7 @@ namespace GALVEFEN.TagReader
                         }
 
                         // Reached only when no exception was thrown; any exception goes to the
-                        // message box below.
+                        // message box below, which closes the stream too.
                         myStream.Close();
                         this.Refresh();
                     }
@@ -343,7 +342,8 @@ namespace GALVEFEN.TagReader
                 catch (Exception err)
                 {
                     // Every failure in reading or translating is reported here with the "Err S9:"
-                    // prefix, and the form carries on.
+                    // prefix, and the form carries on with the file released.
+                    if (myStream != null) myStream.Close();
                     MessageBox.Show("Err S9:" + err.Message, "IR Server Status Box");
                 }
             }

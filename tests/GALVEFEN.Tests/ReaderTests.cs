@@ -250,6 +250,75 @@ namespace GALVEFEN.Tests
         }
 
         [Fact]
+        public void Hardware_screen_reports_a_missing_sensor_file()
+        {
+            Environment.CurrentDirectory = dir;
+            var shown = Ui.Run(() => new frmHardwareConfig { Schedules = new tSTATIC_CONFIG() }.ShowDialog(), f =>
+            {
+                if (f is frmHardwareConfig) return false;
+                f.Close();
+                return true;
+            });
+            Assert.Equal(new[] { "Err S43:Missing Xml file detailing this tag type." }, shown);
+        }
+
+        static tBits Hours(params int[] on)
+        {
+            var bits = new tBits(3, 0x00);
+            foreach (int h in on) bits.Set(h, true);
+            return bits;
+        }
+
+        [Fact]
+        public void Sensor_screen_shows_a_schedule_past_midnight_by_its_late_start_and_keeps_it()
+        {
+            tBits a = Hours(0, 1, 2, 3, 4, 5, 20, 21, 22, 23), b = Hours(0, 1, 22, 23);
+            var sensor = new frmSensor { Schedules = new tSTATIC_CONFIG(), bEdit = true, iSensorNumber = 1,
+                bMeasOnHourA = a, bMeasOnHourB = b, usMeasIntA = 300, usMeasIntB = 300 };
+            string shown = null;
+            Ui.Run(() => sensor.ShowDialog(), f =>
+            {
+                shown = sensor.numericUpDnStartA.Value + "-" + sensor.numericUpDnStopA.Value + " " +
+                    sensor.numericUpDnStartB.Value + "-" + sensor.numericUpDnStopB.Value;
+                Run.Get<Button>(f, "btnOk").PerformClick();
+                return true;
+            });
+            Assert.Equal("20-6 22-2", shown);
+            Assert.Equal(Hours(0, 1, 2, 3, 4, 5, 20, 21, 22, 23).ucByte, a.ucByte);
+            Assert.Equal(Hours(0, 1, 22, 23).ucByte, b.ucByte);
+        }
+
+        /// <summary>Opens the pulse settings for editing; act gets the dialog.</summary>
+        static void PulseDialog(tSTATIC_CONFIG schedules, Action<Form> act)
+        {
+            Ui.Run(() => new frmPulseSetting { Schedules = schedules, bEdit = true }.ShowDialog(), f =>
+            {
+                act(f);
+                return true;
+            });
+        }
+
+        [Fact]
+        public void Pulse_settings_change_the_tag_only_on_OK()
+        {
+            var coded = new tSTATIC_CONFIG { bCoded = true, decActivityPR = 150, decMortalityPR = 160 };
+            PulseDialog(coded, f => Run.Get<Button>(f, "btnOk").PerformClick());
+            Assert.True(coded.bCoded);
+            Assert.Equal(150, coded.decActivityPR);
+            Assert.Equal(160, coded.decMortalityPR);
+
+            var plain = new tSTATIC_CONFIG { bCoded = false };
+            PulseDialog(plain, f =>
+            {
+                var box = Run.Get<CheckBox>(f, "chkBxCodedPulsesEnabled");
+                box.Checked = true;
+                Run.Call(f, "chkBxCodedPulsesEnabled_MouseClick", box, new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                f.Close();
+            });
+            Assert.False(plain.bCoded);
+        }
+
+        [Fact]
         public void Edit_configuration_opens_each_screen_with_its_values_and_saves()
         {
             var config = new tSTATIC_CONFIG();
