@@ -60,6 +60,7 @@ namespace GALVEFEN.ComPort_IR_CS
                     MessageBox.Show("Error:Ir4 " + exc.Message, "IR Status Box");
                 }
             }//End catch
+            p1.Dispose();
             return intResult;
         }
     }//End Class

@@ -271,6 +271,9 @@ namespace GALVEFEN.ComPort_IR_CS
                 intComPort = 0;
             }
             RegKey_Settings.Close();
+            RegKey_Program.Close();
+            RegKey_Company.Close();
+            RootKey.Close();
 
             //Check if it is 40 from the registry (IR)
             if(intComPort==40)
@@ -394,6 +397,9 @@ namespace GALVEFEN.ComPort_IR_CS
                     //ComPort
                     RegKey_Settings.SetValue("ComPort", m_intPort.ToString());
                     RegKey_Settings.Close();
+                    RegKey_Program.Close();
+                    RegKey_Company.Close();
+                    RootKey.Close();
             }
             catch (Exception exc)
             {
