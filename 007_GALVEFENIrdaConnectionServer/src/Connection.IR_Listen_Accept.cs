@@ -19,8 +19,9 @@ namespace GALVEFEN.Irda_Connection_Server
         public byte[] bIrAddress;
         public int iIrda_family_id;
 
-        public bool bDone;
-        public bool bWait;
+        // Both flags pass between this thread and its owner, so every read sees the last write.
+        public volatile bool bDone;
+        public volatile bool bWait;
 
         //DLL declarations
         [DllImport("IrDA_Utilities.dll")]

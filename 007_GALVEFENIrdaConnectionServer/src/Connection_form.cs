@@ -119,13 +119,14 @@ namespace GALVEFEN.Irda_Connection_Server
                 sMiles = "160";
                 iResult = irda_bind(sock_Server, irda_family_id, bDevice);
                 sMiles = "170";
-                // A positive result means the bind failed; Application.Exit only posts a quit, so
-                // execution carries on below.
+                // A positive result means the bind failed, and the server ends here.
                 if (iResult > 0)
                 {
                     MessageBox.Show("Error:Problem with bind -> " + iResult, "IrDA Connection Server Status Box");
                     irda_shutdown(sock_Server);
+                    NotifyIRIcon1.Visible = false;
                     Application.Exit();
+                    return;
                 }
 
                 IR_Listen_Accept listener = new IR_Listen_Accept(sock_Server);
@@ -167,8 +168,7 @@ namespace GALVEFEN.Irda_Connection_Server
                 }
                 tmrIRtimeout.Enabled = false;
 
-                // On failure the tray text reports it, but execution still continues into the send
-                // and monitor steps below.
+                // On failure the tray text reports it, and the server ends without a link to publish.
                 if (iResult > 0 || !listener.bDone || bTimeOut)
                 {
                     if (!listener.bDone)
@@ -176,6 +176,11 @@ namespace GALVEFEN.Irda_Connection_Server
                     sMiles = "210";
                     irda_shutdown(sock_Server);
                     NotifyIRIcon1.Text = "Error:Connection not accepted! - " + iResult;
+                    // Releases a listener that has finished, so that it ends too.
+                    listener.bWait = false;
+                    NotifyIRIcon1.Visible = false;
+                    Application.Exit();
+                    return;
                 }
 
                 // Publishing the client handle to RemoteHookup is what lets other programs use the
