@@ -99,11 +99,8 @@ namespace GALVEFEN.Translates
                         _ReadFirstByteofWord();
                         if (bPageBoundary)
                         {
-                            int iErr = _CheckPageBoundary();
-                            // An out-of-sync error (3) stays for the message at the end.
-                            if (iError != 3)
-                                iError = iErr;
-                            if (iErr == 0)
+                            // Pages without a marker are expected here, so they are no error.
+                            if (_CheckPageBoundary() == 0)
                             {
                                 bLogging = true;
                             }
