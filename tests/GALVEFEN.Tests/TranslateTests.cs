@@ -132,14 +132,19 @@ namespace GALVEFEN.Tests
             return b;
         }
 
+        /// <summary>LoggerFile with the activity sensor and a tag type of EggXlate or S330Xlate_A.</summary>
+        static byte[] LoggerFile(string translator)
+        {
+            return translator == "EggXlate" ? LoggerFile(0x01, 5, 46) : LoggerFile(0x02, 25, 46);
+        }
+
         /// <summary>
         /// A logger file whose activity records (10:00) fill the first page up to its boundary at 536,
         /// where page holds its bytes, followed by one record at 11:00.
         /// </summary>
         static byte[] TwoPageFile(string translator, params int[] page)
         {
-            byte sensors = (byte)(translator == "EggXlate" ? 0x01 : 0x02);
-            byte[] b = LoggerFile(sensors, (byte)(translator == "EggXlate" ? 5 : 25), 46);
+            byte[] b = LoggerFile(translator);
             Array.Resize(ref b, 536 + page.Length + 8);
             for (int at = 288; at < 536; at += 4)
                 TagFile.Put(b, at, 0x00, 46, 0x0A, 0x00);
@@ -171,7 +176,7 @@ namespace GALVEFEN.Tests
         [InlineData("S330Xlate_A", 24, "366")]     // a leap year has day 366
         public void Days_roll_over_at_the_end_of_the_year(string translator, int year, string day)
         {
-            byte[] b = LoggerFile((byte)(translator == "EggXlate" ? 0x01 : 0x02), (byte)(translator == "EggXlate" ? 5 : 25), 46);
+            byte[] b = LoggerFile(translator);
             Array.Resize(ref b, 300);
             TagFile.Put(b, 280, 0xD0, year, 0x01, 0x6D, 23, 0, 43, 0xD1);
             TagFile.Put(b, 288, 0x00, 46, 23, 0x00, 0x00, 46, 1, 0x00, 0xFF, 0xFF, 0xFF, 0xFF);
