@@ -4,7 +4,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
     {
         public ushort cDefaultConfigSize
         {
-            get { return 0x0162; }
+            get { return DEFAULT_CONFIG_SIZE; }
         }
 
         /// <summary>
@@ -15,9 +15,6 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
             get { return 0x81; }
         }
 
-        /// <summary>
-        /// Same 0x0162 (354) as cDefaultConfigSize; change both together.
-        /// </summary>
         public const ushort DEFAULT_CONFIG_SIZE = 0x0162;
     }
 }

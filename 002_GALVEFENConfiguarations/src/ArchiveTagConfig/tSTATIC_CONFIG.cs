@@ -133,22 +133,22 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				bool bWtf= false;
+				bool bActivity= false;
 				if (ucTagType_B51 == 2)
 				{
 					if (bSensors_B50.Get(0))
 					{
-						bWtf = true;
+						bActivity = true;
 					}
 				}
 				else
 				{
 					if (bSensors_B50.Get(1))
 					{
-						bWtf = true;
+						bActivity = true;
 					}
 				}
-				return bWtf;
+				return bActivity;
 			}
 		}
 
@@ -214,13 +214,13 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				bool bWtf= false;
+				bool bPosAct= false;
 				if (bTxType_B102.Get((int) tTX_BIT.eActivity))
 				{
-					bWtf = true;
+					bPosAct = true;
 				}
 
-				return bWtf;
+				return bPosAct;
 			}
 			set
 			{
@@ -240,7 +240,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				return ((decimal)TxPulseSpecs.ucActPR);
+				return TxPulseSpecs.ucActPR;
 			}
 			set
 			{
@@ -257,7 +257,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				decimal d32 = 12;
+				decimal dCode = 12;
 				switch (TxPulseSpecs.usPeriod)
 				{
 					// Within one period the getter takes only four spacings. Some pairs the setter
@@ -269,16 +269,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 4:
-								d32 = 0;
+								dCode = 0;
 								break;
 							case 6:
-								d32 = 25;
+								dCode = 25;
 								break;
 							case 8:
-								d32 = 50;
+								dCode = 50;
 								break;
 							case 10:
-								d32 = 10;
+								dCode = 10;
 								break;
 						}
 
@@ -287,16 +287,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 5:
-								d32 = 1;
+								dCode = 1;
 								break;
 							case 7:
-								d32 = 7;
+								dCode = 7;
 								break;
 							case 9:
-								d32 = 51;
+								dCode = 51;
 								break;
 							case 11:
-								d32 = 76;
+								dCode = 76;
 								break;
 						}
 						break;
@@ -304,16 +304,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 6:
-								d32 = 2;
+								dCode = 2;
 								break;
 							case 8:
-								d32 = 27;
+								dCode = 27;
 								break;
 							case 10:
-								d32 = 52;
+								dCode = 52;
 								break;
 							case 12:
-								d32 = 77;
+								dCode = 77;
 								break;
 						}
 						break;
@@ -321,16 +321,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 7:
-								d32 = 3;
+								dCode = 3;
 								break;
 							case 9:
-								d32 = 28;
+								dCode = 28;
 								break;
 							case 11:
-								d32 = 53;
+								dCode = 53;
 								break;
 							case 13:
-								d32 = 78;
+								dCode = 78;
 								break;
 						}
 						break;
@@ -338,16 +338,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 8:
-								d32 = 4;
+								dCode = 4;
 								break;
 							case 10:
-								d32 = 29;
+								dCode = 29;
 								break;
 							case 12:
-								d32 = 54;
+								dCode = 54;
 								break;
 							case 14:
-								d32 = 79;
+								dCode = 79;
 								break;
 						}
 						break;
@@ -355,16 +355,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 9:
-								d32 = 5;
+								dCode = 5;
 								break;
 							case 11:
-								d32 = 30;
+								dCode = 30;
 								break;
 							case 13:
-								d32 = 55;
+								dCode = 55;
 								break;
 							case 15:
-								d32 = 80;
+								dCode = 80;
 								break;
 						}
 						break;
@@ -372,16 +372,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 10:
-								d32 = 6;
+								dCode = 6;
 								break;
 							case 12:
-								d32 = 31;
+								dCode = 31;
 								break;
 							case 14:
-								d32 = 56;
+								dCode = 56;
 								break;
 							case 16:
-								d32 = 81;
+								dCode = 81;
 								break;
 						}
 						break;
@@ -389,16 +389,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 11:
-								d32 = 26;
+								dCode = 26;
 								break;
 							case 13:
-								d32 = 32;
+								dCode = 32;
 								break;
 							case 15:
-								d32 = 57;
+								dCode = 57;
 								break;
 							case 17:
-								d32 = 82;
+								dCode = 82;
 								break;
 						}
 						break;
@@ -406,16 +406,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 12:
-								d32 = 12;
+								dCode = 12;
 								break;
 							case 14:
-								d32 = 33;
+								dCode = 33;
 								break;
 							case 16:
-								d32 = 58;
+								dCode = 58;
 								break;
 							case 18:
-								d32 = 83;
+								dCode = 83;
 								break;
 						}
 						break;
@@ -423,16 +423,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 13:
-								d32 = 9;
+								dCode = 9;
 								break;
 							case 15:
-								d32 = 34;
+								dCode = 34;
 								break;
 							case 17:
-								d32 = 59;
+								dCode = 59;
 								break;
 							case 19:
-								d32 = 84;
+								dCode = 84;
 								break;
 						}
 						break;
@@ -440,16 +440,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 14:
-								d32 = 75;
+								dCode = 75;
 								break;
 							case 16:
-								d32 = 35;
+								dCode = 35;
 								break;
 							case 18:
-								d32 = 60;
+								dCode = 60;
 								break;
 							case 20:
-								d32 = 85;
+								dCode = 85;
 								break;
 						}
 						break;
@@ -457,16 +457,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 15:
-								d32 = 11;
+								dCode = 11;
 								break;
 							case 17:
-								d32 = 36;
+								dCode = 36;
 								break;
 							case 19:
-								d32 = 61;
+								dCode = 61;
 								break;
 							case 21:
-								d32 = 86;
+								dCode = 86;
 								break;
 						}
 						break;
@@ -474,16 +474,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 16:
-								d32 = 8;
+								dCode = 8;
 								break;
 							case 18:
-								d32 = 37;
+								dCode = 37;
 								break;
 							case 20:
-								d32 = 62;
+								dCode = 62;
 								break;
 							case 22:
-								d32 = 87;
+								dCode = 87;
 								break;
 						}
 						break;
@@ -491,16 +491,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 17:
-								d32 = 13;
+								dCode = 13;
 								break;
 							case 19:
-								d32 = 38;
+								dCode = 38;
 								break;
 							case 21:
-								d32 = 63;
+								dCode = 63;
 								break;
 							case 23:
-								d32 = 88;
+								dCode = 88;
 								break;
 						}
 						break;
@@ -508,16 +508,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 18:
-								d32 = 14;
+								dCode = 14;
 								break;
 							case 20:
-								d32 = 39;
+								dCode = 39;
 								break;
 							case 22:
-								d32 = 64;
+								dCode = 64;
 								break;
 							case 24:
-								d32 = 89;
+								dCode = 89;
 								break;
 						}
 						break;
@@ -525,16 +525,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 19:
-								d32 = 15;
+								dCode = 15;
 								break;
 							case 21:
-								d32 = 40;
+								dCode = 40;
 								break;
 							case 23:
-								d32 = 65;
+								dCode = 65;
 								break;
 							case 25:
-								d32 = 90;
+								dCode = 90;
 								break;
 						}
 						break;
@@ -542,16 +542,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 20:
-								d32 = 16;
+								dCode = 16;
 								break;
 							case 22:
-								d32 = 41;
+								dCode = 41;
 								break;
 							case 24:
-								d32 = 66;
+								dCode = 66;
 								break;
 							case 26:
-								d32 = 91;
+								dCode = 91;
 								break;
 						}
 						break;
@@ -559,16 +559,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 21:
-								d32 = 17;
+								dCode = 17;
 								break;
 							case 23:
-								d32 = 42;
+								dCode = 42;
 								break;
 							case 25:
-								d32 = 67;
+								dCode = 67;
 								break;
 							case 27:
-								d32 = 92;
+								dCode = 92;
 								break;
 						}
 						break;
@@ -576,16 +576,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 22:
-								d32 = 18;
+								dCode = 18;
 								break;
 							case 24:
-								d32 = 43;
+								dCode = 43;
 								break;
 							case 26:
-								d32 = 68;
+								dCode = 68;
 								break;
 							case 28:
-								d32 = 93;
+								dCode = 93;
 								break;
 						}
 						break;
@@ -593,16 +593,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 5:
-								d32 = 94;
+								dCode = 94;
 								break;
 							case 23:
-								d32 = 19;
+								dCode = 19;
 								break;
 							case 25:
-								d32 = 44;
+								dCode = 44;
 								break;
 							case 27:
-								d32 = 69;
+								dCode = 69;
 								break;
 						}
 						break;
@@ -610,16 +610,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 4:
-								d32 = 95;
+								dCode = 95;
 								break;
 							case 24:
-								d32 = 20;
+								dCode = 20;
 								break;
 							case 26:
-								d32 = 45;
+								dCode = 45;
 								break;
 							case 28:
-								d32 = 70;
+								dCode = 70;
 								break;
 						}
 						break;
@@ -627,16 +627,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 5:
-								d32 = 71;
+								dCode = 71;
 								break;
 							case 25:
-								d32 = 21;
+								dCode = 21;
 								break;
 							case 27:
-								d32 = 46;
+								dCode = 46;
 								break;
 							case 7:
-								d32 = 96;
+								dCode = 96;
 								break;
 						}
 						break;
@@ -644,16 +644,16 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 4:
-								d32 = 72;
+								dCode = 72;
 								break;
 							case 26:
-								d32 = 22;
+								dCode = 22;
 								break;
 							case 28:
-								d32 = 47;
+								dCode = 47;
 								break;
 							case 6:
-								d32 = 97;
+								dCode = 97;
 								break;
 						}
 						break;
@@ -661,40 +661,39 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 7:
-								d32 = 73;
+								dCode = 73;
 								break;
 							case 27:
-								d32 = 23;
+								dCode = 23;
 								break;
 							case 5:
-								d32 = 49;
+								dCode = 49;
 								break;
 							case 9:
-								d32 = 98;
+								dCode = 98;
 								break;
 						}
 						break;
-					// This case is 1310, written as a sum.
-					case 1270 + 40:
+					case 1310:
 						switch (TxPulseSpecs.ucSpacing)
 						{
 							case 28:
-								d32 = 24;
+								dCode = 24;
 								break;
 							case 4:
-								d32 = 48;
+								dCode = 48;
 								break;
 							case 6:
-								d32 = 74;
+								dCode = 74;
 								break;
 							case 8:
-								d32 = 99;
+								dCode = 99;
 								break;
 						}
 						break;
 				}
 
-				return (d32);
+				return (dCode);
 			}
 
 			set
@@ -1117,7 +1116,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				return (decimal)ucMortHrs;
+				return ucMortHrs;
 			}
 			set
 			{
@@ -1129,7 +1128,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				return (decimal)ucMortHrs;
+				return ucMortHrs;
 			}
 			set
 			{
@@ -1141,7 +1140,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				return ((decimal)TxPulseSpecs.ucMortPulserate);
+				return TxPulseSpecs.ucMortPulserate;
 			}
 			set
 			{
@@ -1171,7 +1170,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				return (decimal)ucEventTrigger_B23;                             
+				return ucEventTrigger_B23;
 			}
 			set
 			{
@@ -1192,8 +1191,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				string strText = string.Format("{0}", usReleaseHrCnt);
-				return strText;
+				return string.Format("{0}", usReleaseHrCnt);
 			}
 		}
 
@@ -1201,11 +1199,6 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				string strText;
-
-				// The value read here is not used afterwards.
-				int i = AssemblyVersion;
-
 				int Version;
 
 				int Major, Minor, Year, Compile;
@@ -1219,8 +1212,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 
 				Compile = Version % 100;
 
-				strText = string.Format("{0}.{1}.{2}.{3}", Major, Minor, Year, Compile);
-				return strText;
+				return string.Format("{0}.{1}.{2}.{3}", Major, Minor, Year, Compile);
 			}
 		}
 
@@ -1233,8 +1225,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				string strText = string.Format("{0} bytes", usMemCap_B44 * 32 * 1024);
-				return strText;
+				return string.Format("{0} bytes", usMemCap_B44 * 32 * 1024);
 			}
 		}
 
@@ -1242,8 +1233,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				string strText = string.Format("{0}", TxPulseSpecs.ucPulseWidth);
-				return strText;
+				return string.Format("{0}", TxPulseSpecs.ucPulseWidth);
 			}
 		}
 
@@ -1310,22 +1300,21 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 					tFloat *= -1;
 
 
-				string strText = string.Format("{0}", tFloat);
-				return strText;
+				return string.Format("{0}", tFloat);
 			}
 			set
 			{
-                float ets;
+                float fVal;
                 int iFloat;
 
                 // float.Parse uses the current culture and throws on null or badly formed text,
                 // before any field is changed.
-                ets = float.Parse(value);
+                fVal = float.Parse(value);
 
-				if (ets < 0)
+				if (fVal < 0)
 				{
 					bCalibSigns_B26.Set((int)tBits.BitDef.b7, true);
-					ets *= -1;
+					fVal *= -1;
 				}
 				else
 				{
@@ -1333,7 +1322,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 				}
 				// The number is truncated, not rounded. Bits above 24 are dropped, so magnitudes
 				// of 167.77216 or more wrap around.
-				iFloat = (int)(ets * 100000);
+				iFloat = (int)(fVal * 100000);
 				tbAXcoef_B3[0] = (byte)(iFloat % 256);
 
 				iFloat /= 256;
@@ -1363,27 +1352,26 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 				if (bCalibSigns_B26.Get((int)tBits.BitDef.b6))
 					tFloat *= -1;
 
-				string strText = string.Format("{0}", tFloat);
-				return strText;
+				return string.Format("{0}", tFloat);
 			}
 			set
 			{
 				int iFloat;
-				float vTmp;
+				float fVal;
 
-				vTmp = float.Parse(value);
+				fVal = float.Parse(value);
 
-				if (vTmp < 0)
+				if (fVal < 0)
 				{
 					bCalibSigns_B26.Set((int)tBits.BitDef.b6, true);
-					vTmp *= -1;
+					fVal *= -1;
 				}
 				else
 				{
 					bCalibSigns_B26.Set((int)tBits.BitDef.b6, false);
 				}
 
-				iFloat = (int)(vTmp * 1000);
+				iFloat = (int)(fVal * 1000);
 				tbAConst_B6[0] = (byte)(iFloat % 256);
 
 				iFloat /= 256;
@@ -1404,13 +1392,13 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
             get
             {
-                decimal d32;
-				d32 = tbBXcoef_B9[0];
+                decimal dValue;
+				dValue = tbBXcoef_B9[0];
 					
-				d32 += tbBXcoef_B9[1] * 256;
-				d32 /= 10;
+				dValue += tbBXcoef_B9[1] * 256;
+				dValue /= 10;
 
-				return d32;
+				return dValue;
             }
 			set
 			{
@@ -1432,13 +1420,13 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
             get
             {
-                decimal d32;
-				d32 = tbBXcoef_B9[2];
+                decimal dValue;
+				dValue = tbBXcoef_B9[2];
 					
-				d32 += tbBConst_B12[0] * 256;
-				d32 /= 10;
+				dValue += tbBConst_B12[0] * 256;
+				dValue /= 10;
 
-				return d32;
+				return dValue;
             }
 			set
 			{
@@ -1456,13 +1444,13 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
             get
             {
-                decimal d32;
-				d32 = tbBConst_B12[1];
+                decimal dValue;
+				dValue = tbBConst_B12[1];
 					
-				d32 += tbBConst_B12[2] * 256;
-				d32 /= 10;
+				dValue += tbBConst_B12[2] * 256;
+				dValue /= 10;
 
-				return d32;
+				return dValue;
             }
 			set
 			{
@@ -1480,13 +1468,13 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
             get
             {
-                decimal d32;
-				d32 = tbCXcoef_B15[0];
+                decimal dValue;
+				dValue = tbCXcoef_B15[0];
 					
-				d32 += tbCXcoef_B15[1] * 256;
-				d32 /= 10;
+				dValue += tbCXcoef_B15[1] * 256;
+				dValue /= 10;
 
-				return d32;
+				return dValue;
             }
 			set
 			{
@@ -1514,8 +1502,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 				tInt += tbCConst_B18[0] * 256;
 
 
-				string strText = string.Format("{0}", tInt);
-				return strText;
+				return string.Format("{0}", tInt);
 			}
 			set
 			{
@@ -1544,8 +1531,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 				tInt = tbCConst_B18[1];
 				tInt += tbCConst_B18[2] * 256;
 
-				string strText = string.Format("{0}", tInt);
-				return strText;
+				return string.Format("{0}", tInt);
 			}
 			set
 			{
@@ -1578,8 +1564,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 				tInt = ucByte_B32;
 				tInt += ucByte_B33 * 256;
 
-				string strText = string.Format("{0}", tInt);
-				return strText;
+				return string.Format("{0}", tInt);
 			}
 			set
 			{
@@ -1603,8 +1588,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				string strText = string.Format("{0}", usPressOffset_B39);
-				return strText;
+				return string.Format("{0}", usPressOffset_B39);
 			}
 			set
 			{
@@ -1619,8 +1603,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 		{
 			get
 			{
-				string strText = string.Format("{0}", usID_B1);
-				return strText;
+				return string.Format("{0}", usID_B1);
 			}
 		}
 
@@ -1629,8 +1612,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 			get
 			{
 				// One byte holds the version in tenths. For example, 23 is shown as "2.3".
-				string strText = string.Format("{0}.{1}", ucTagVersion_B52 / 10, ucTagVersion_B52 % 10);
-				return strText;
+				return string.Format("{0}.{1}", ucTagVersion_B52 / 10, ucTagVersion_B52 % 10);
 			}
 
 		}
@@ -1649,8 +1631,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 				i16Year = (short)System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Build; // only 2 year digits
 				i16Compile = (short)System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Revision; // only 2 digit
 
-				int Version = i16Major * 1000000 + i16Minor * 10000 + i16Year * 100 + i16Compile;
-				return Version;
+				return i16Major * 1000000 + i16Minor * 10000 + i16Year * 100 + i16Compile;
 			}
 		}
 
@@ -1737,7 +1718,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 				tBits(1, 0xff);		            // B            50 Temp Sensor Present                                 ;
 
 			// The byte is already 0xff, so setting b0 changes nothing.
-			bSensors_B50.Set((int)tBits.BitDef.b0, (bool)true);
+			bSensors_B50.Set((int)tBits.BitDef.b0, true);
 			ucTagType_B51 = 0x00;				// B            51  Archival Tag Type                                   ;
 			ucTagVersion_B52 = 0;				// B            52  Software Version,Numeric           	    ;
 
@@ -1752,7 +1733,7 @@ namespace GALVEFEN.Configuarations.ArchiveTagConfig
 				tBits(1, 0x00);						// B 61 Transmit Type					;
 
 			// The default transmit type has only the mortality bit set.
-			bTxType_B102.Set((int)tTX_BIT.eMortalityPPS32, (bool)true);
+			bTxType_B102.Set((int)tTX_BIT.eMortalityPPS32, true);
 
 			// The default period of 0x37 with spacing 0 matches no case in decCode, so decCode
 			// returns its fallback of 12 until a code is set.
