@@ -13,7 +13,7 @@ namespace GALVEFEN.Translates
 	//						Humidity) to an output file of	//
 	//						comma seperated variables,		//
 	//						spread sheet compatable.		//	
-	//	Name			: EggXlate.cs						//
+	//	Name			: EggXlate_A.cs						//
 	//														//
 	//////////////////////////////////////////////////////////
 
@@ -266,24 +266,24 @@ namespace GALVEFEN.Translates
 										// a set of values, since we need the x and y data
 										if (iX > 0 && iY >= 0)
 										{
-											double fTanAngle = (double)iY / (double)iX;
+											double fTanAngle = (double)iY / iX;
 											fTanAngle = Math.Atan(fTanAngle);
-											double fAngle = (double)fTanAngle * 360 / (2 * Math.PI);
+											double fAngle = fTanAngle * 360 / (2 * Math.PI);
 											iQuadrant = (int)((fAngle * 10 + 5) / 10);
 										}
 										else if (iX > 0 && iY < 0)
 										{
-											double fTanAngle = (double)iY / (double)iX;
+											double fTanAngle = (double)iY / iX;
 											fTanAngle = Math.Atan(fTanAngle);
-											double fAngle = (double)fTanAngle * 360 / (2 * Math.PI);
+											double fAngle = fTanAngle * 360 / (2 * Math.PI);
 											fAngle += 360;
 											iQuadrant = (int)((fAngle * 10 + 5) / 10);
 										}
 										else if (iX < 0)
 										{
-											double fTanAngle = (double)iY / (double)iX;
+											double fTanAngle = (double)iY / iX;
 											fTanAngle = Math.Atan(fTanAngle);
-											double fAngle = (double)fTanAngle * 360 / (2 * Math.PI);
+											double fAngle = fTanAngle * 360 / (2 * Math.PI);
 											fAngle += 180;
 											iQuadrant = (int)((fAngle * 10 + 5) / 10);
 										}
@@ -385,7 +385,7 @@ namespace GALVEFEN.Translates
 						if (bLogging)
 						{
 							// control looping of certain variables...
-							fHours = (float)iDaysE * 24 + ((float)bHoursE * (float)3600.0 + (float)((int)bMinutesE * 60) + (float)bSeconds) / 3600.0F;
+							fHours = iDaysE * 24f + (bHoursE * 3600f + bMinutesE * 60 + bSeconds) / 3600f;
 							// Time prints as hours followed by two-digit minutes, so 9:05 becomes
 							// 905. Numbers take a decimal point whatever the machine's culture, as
 							// commas separate the columns.

@@ -82,7 +82,7 @@ namespace GALVEFEN.Translates
                 // The header lines end in a bare "\r" instead of WriteLine, so a spreadsheet may
                 // split or merge them differently from lines ending in "\r\n".
                 w1.Write("Sample Tracking Labs' Event Archive Tag data.\r");
-                string S = "Data Downloaded From version 0.01.00 ";
+                string S = "Data Downloaded From version " + sVersion + " ";
                 w1.Write(S);
                 w1.Write("of GALVEFEN IrDA Server Windows Software.\r");
                 w1.WriteLine(" ");
@@ -350,23 +350,23 @@ namespace GALVEFEN.Translates
                                         {
                                             if ((this.bTag == 0x23) || (this.bTag == 0x11) || (this.bTag == 0x22))
                                             {
-                                                w1.Write("{0},{1},{2},", new object[] { this.bType, this.iEventNumber, this.bYear });
+                                                w1.Write("{0},{1},{2},", this.bType, this.iEventNumber, this.bYear);
                                                 if (this.bType == 1)
                                                 {
                                                     // Hour and minute are joined as hmm. For example,
                                                     // 9:05 gives "905" and 14:30 gives "1430".
-                                                    w1.Write("{0},{1}{2:#00},{3},", new object[] { this.iStartJulianDay, this.bStartHour, this.bStartMinute, this.bStartSecond });
-                                                    w1.Write("{0},{1}{2:#00},{3},", new object[] { this.iStopJulianDay, this.bStopHour, this.bStopMinute, this.bStopSecond });
-                                                    w1.Write("{0},{1},", new object[] { this.bStartMeas, this.bStopMeas });
+                                                    w1.Write("{0},{1}{2:#00},{3},", this.iStartJulianDay, this.bStartHour, this.bStartMinute, this.bStartSecond);
+                                                    w1.Write("{0},{1}{2:#00},{3},", this.iStopJulianDay, this.bStopHour, this.bStopMinute, this.bStopSecond);
+                                                    w1.Write("{0},{1},", this.bStartMeas, this.bStopMeas);
                                                 }
                                                 else
                                                 {
                                                     // Types 2 and 3 have no separate stop, so the test
                                                     // time and measurement are written into both the
                                                     // start and stop columns.
-                                                    w1.Write("{0},{1}{2:#00},{3},", new object[] { this.iTestJulianDay, this.bTestHour, this.bTestMinute, this.bTestSecond });
-                                                    w1.Write("{0},{1}{2:#00},{3},", new object[] { this.iTestJulianDay, this.bTestHour, this.bTestMinute, this.bTestSecond });
-                                                    w1.Write("{0},{1},", new object[] { this.bTestMeas, this.bTestMeas });
+                                                    w1.Write("{0},{1}{2:#00},{3},", this.iTestJulianDay, this.bTestHour, this.bTestMinute, this.bTestSecond);
+                                                    w1.Write("{0},{1}{2:#00},{3},", this.iTestJulianDay, this.bTestHour, this.bTestMinute, this.bTestSecond);
+                                                    w1.Write("{0},{1},", this.bTestMeas, this.bTestMeas);
                                                 }
                                                 w1.WriteLine("{0}", this.iPowerCycles);
                                             }
@@ -407,11 +407,11 @@ namespace GALVEFEN.Translates
                 string arguments = "%f";
                 outputFile = "\"" + outputFile + "\"";
                 arguments = arguments.Replace("%f", outputFile);
-                Process MSWord = new Process();
-                MSWord.EnableRaisingEvents = false;
-                MSWord.StartInfo.FileName = command;
-                MSWord.StartInfo.Arguments = arguments;
-                MSWord.Start();
+                Process myProcess = new Process();
+                myProcess.EnableRaisingEvents = false;
+                myProcess.StartInfo.FileName = command;
+                myProcess.StartInfo.Arguments = arguments;
+                myProcess.Start();
             }
             catch (Exception exception)
             {

@@ -128,11 +128,11 @@ namespace GALVEFEN.Translates
                 string arguments = "%f";
                 outputFile = "\"" + outputFile + "\"";
                 arguments = arguments.Replace("%f", outputFile);
-                Process MSWord = new Process();
-                MSWord.EnableRaisingEvents = false;
-                MSWord.StartInfo.FileName = command;
-                MSWord.StartInfo.Arguments = arguments;
-                MSWord.Start();
+                Process myProcess = new Process();
+                myProcess.EnableRaisingEvents = false;
+                myProcess.StartInfo.FileName = command;
+                myProcess.StartInfo.Arguments = arguments;
+                myProcess.Start();
             }
             catch (Exception exception)
             {
@@ -377,19 +377,19 @@ namespace GALVEFEN.Translates
 
         private void _WriteDataLine()
         {
-            w1.Write("{0},{1},{2},", new object[] { this.bType, this.iEventNumber, time.bYear });
+            w1.Write("{0},{1},{2},", this.bType, this.iEventNumber, time.bYear);
             if (this.bType == 1)
             {
                 // Hour and minute are joined as hmm. For example, 9:05 gives "905".
-                w1.Write("{0},{1}{2:#00},{3},", new object[] { this.iStartJulianDay, this.iStartHour, this.iStartMin, this.iStartSecond });
-                w1.Write("{0},{1}{2:#00},{3},", new object[] { this.iStopJulianDay, this.iStopHour, this.iStopMin, this.iStopSecond });
-                w1.Write("{0},{1},", new object[] { this.bStartMeas, this.bStopMeas });
+                w1.Write("{0},{1}{2:#00},{3},", this.iStartJulianDay, this.iStartHour, this.iStartMin, this.iStartSecond);
+                w1.Write("{0},{1}{2:#00},{3},", this.iStopJulianDay, this.iStopHour, this.iStopMin, this.iStopSecond);
+                w1.Write("{0},{1},", this.bStartMeas, this.bStopMeas);
             }
             else
             {
-                w1.Write("{0},{1}{2:#00},{3},", new object[] { this.iTestJulianDay, this.iTestHour, this.iTestMin, this.iTestSecond });
-                w1.Write("{0},{1}{2:#00},{3},", new object[] { this.iTestJulianDay, this.iTestHour, this.iTestMin, this.iTestSecond });
-                w1.Write("{0},{1},", new object[] { this.bTestMeas, this.bTestMeas });
+                w1.Write("{0},{1}{2:#00},{3},", this.iTestJulianDay, this.iTestHour, this.iTestMin, this.iTestSecond);
+                w1.Write("{0},{1}{2:#00},{3},", this.iTestJulianDay, this.iTestHour, this.iTestMin, this.iTestSecond);
+                w1.Write("{0},{1},", this.bTestMeas, this.bTestMeas);
             }
             w1.WriteLine("{0}", this.iPowerCycles);
         }
@@ -397,7 +397,7 @@ namespace GALVEFEN.Translates
         private void _WriteHeader()
         {
             w1.Write("Sample Tracking Labs' Event Archive Tag data.\r");
-            string S = "Data Downloaded From version 0.02.00 ";
+            string S = "Data Downloaded From version " + sVersion + " ";
             w1.Write(S);
             w1.Write("of GALVEFEN IrDA Server Windows Software.\r");
             w1.WriteLine(" ");

@@ -470,7 +470,7 @@ namespace GALVEFEN.Translates
 			// example iX=10, iY=10 gives 45.
 			if( iX > 0 && iY >= 0 ) 
 			{
-				t = (double)iY / (double)iX;		   		
+				t = (double)iY / iX;		   		
 				t = Math.Atan( t );
 				theta = ( t * 180 / Math.PI );
 				iQuadrant = (int)(( theta *10 + 5 ) /10 );
@@ -479,7 +479,7 @@ namespace GALVEFEN.Translates
 		
 			if( iX > 0 && iY < 0 ) 
 			{
-				t = (double)iY / (double)iX;														   		
+				t = (double)iY / iX;														   		
 				t = Math.Atan( t );						   			
 				theta = t * 180 / Math.PI;	//convert it to degrees
 				theta += 360;
@@ -491,7 +491,7 @@ namespace GALVEFEN.Translates
 			// II or III.
 			if( iX < 0 )	
 			{
-				t=(double)iY/(double)iX;
+				t = (double)iY / iX;
 				t = Math.Atan( t );						   			
 				theta = t * 180 / Math.PI;	//convert it to degrees
 				theta += 180;
@@ -1310,10 +1310,10 @@ namespace GALVEFEN.Translates
 					
 					switch(SensorType)
 					{
-						case 1:
-							fRes = (float)(((float)(AtoD_Val + 300)*0.16 - 39.58));
+						case (int)eTempSensorTypes.SHT11_Range8_48c:
+							fRes = (float)((AtoD_Val + 300)*0.16 - 39.58);
 							break;
-						case 2:
+						case (int)eTempSensorTypes.Dallas1631_Range0_62c:
 							// The 16-bit reading is truncated to 1/64 units and then scaled at
 							// 0.25 C per step. For example 0x1900 = 6400 gives 100, which is 25.0
 							// C.

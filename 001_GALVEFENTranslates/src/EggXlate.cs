@@ -27,8 +27,8 @@ namespace GALVEFEN.Translates
             public enum eTempSensorTypes
             {
                 /// <summary>
-                /// The values are stored in Temperature.SensorType as plain ints and compared
-                /// against cases 1 to 3 in fTemp.
+                /// The values are stored in Temperature.SensorType as plain ints, and fTemp
+                /// switches on them.
                 /// </summary>
                 None = 0,
                 SHT11_Range8_48c = 1,
@@ -68,17 +68,17 @@ namespace GALVEFEN.Translates
                     // converts to 0 degrees.
                     switch (SensorType)
                     {
-                        case 1:
+                        case (int)eTempSensorTypes.SHT11_Range8_48c:
                             // SHT11 conversion. Raw 0 gives (0+300)*0.16-39.58 = 8.42 C and raw
                             // 250 (0xFA) gives 48.42 C, which matches the 8-48 C range written in
                             // the header.
                             fTemp = (float)((AtoD_Val + 300) * .16 - 39.58);
                             break;
-                        case 2:
+                        case (int)eTempSensorTypes.Dallas1631_Range0_62c:
                             // Quarter-degree steps from zero, so raw 250 gives 62.5 C.
                             fTemp = (float)(.25 * AtoD_Val);
                             break;
-                        case 3:
+                        case (int)eTempSensorTypes.Dallas1631_Rangem15_48c:
                             // In this range, raw values above 192 are the negative half of a
                             // signed byte. They are sign-extended so that they convert below zero.
                             if (AtoD_Val > 192)
@@ -881,14 +881,14 @@ namespace GALVEFEN.Translates
 
             if (iX > 0 && iY >= 0)
             {
-                dTemp = ((double)iY) / ((double)iX);
+                dTemp = (double)iY / iX;
                 dTemp = System.Math.Atan(dTemp);
                 dTemp2 = dTemp * 180 / Math.PI;
                 iQuadrant = (int)(((dTemp2 * 10) + 5) / 10);
             }
             else if (iX > 0 && iY < 0)
             {
-                dTemp = ((double)iY) / ((double)iX);
+                dTemp = (double)iY / iX;
                 dTemp = System.Math.Atan(dTemp);
                 dTemp2 = dTemp * 180 / Math.PI;
                 // A negative Y with a positive X has a negative arctangent, so 360 is added to
@@ -898,7 +898,7 @@ namespace GALVEFEN.Translates
             }
             else if (iX < 0)
             {
-                dTemp = ((double)iY) / ((double)iX);
+                dTemp = (double)iY / iX;
                 dTemp = System.Math.Atan(dTemp);
                 dTemp2 = dTemp * 180 / System.Math.PI;
                 dTemp2 += 180;
@@ -1084,7 +1084,7 @@ namespace GALVEFEN.Translates
             if (Schedules.bSensors_B50[5] == true)
             {
                 iNumTempSensors++;
-                Temps[0].SensorType = 1;    // SHT11 at range 8 to 48
+                Temps[0].SensorType = (int)Temperature.eTempSensorTypes.SHT11_Range8_48c;
                 sLine2 = "Temp" + Convert.ToString(iNumTempSensors) + ": ,";
                 sLine2 += "Sensor temperature from 8-48 in degrees Celsius.";
                 sLine2 += "Resolution 0.16C.";
@@ -1101,7 +1101,7 @@ namespace GALVEFEN.Translates
             if (Schedules.bSensors_B50[4] == true)
             {
                 iNumTempSensors++;
-                Temps[1].SensorType = 1;    // SHT11 at range 8 to 48
+                Temps[1].SensorType = (int)Temperature.eTempSensorTypes.SHT11_Range8_48c;
                 sLine2 = "Temp" + Convert.ToString(iNumTempSensors) + ": ,";
                 sLine2 += "Sensor temperature from 8-48 in degrees Celsius.";
                 sLine2 += " Resolution 0.16C.";
@@ -1123,7 +1123,7 @@ namespace GALVEFEN.Translates
                 if (Schedules.bSensors_B50[3] == true)
                 {
                     iNumTempSensors++;
-                    Temps[2].SensorType = 2;    // Dallas 1631 at range 0 to 62.5
+                    Temps[2].SensorType = (int)Temperature.eTempSensorTypes.Dallas1631_Range0_62c;
                     sLine2 = "Temp" + Convert.ToString(iNumTempSensors) + ": ,";
                     sLine2 += "Sensor temperature from 0-62.5 in degrees Celsius.";
                     sLine2 += " Resolution 0.25C.";
@@ -1134,7 +1134,7 @@ namespace GALVEFEN.Translates
                 if (Schedules.bSensors_B50[2] == true)
                 {
                     iNumTempSensors++;
-                    Temps[3].SensorType = 2;    // Dallas 1631 at range 0 to 62.5
+                    Temps[3].SensorType = (int)Temperature.eTempSensorTypes.Dallas1631_Range0_62c;
                     sLine2 = "Temp" + Convert.ToString(iNumTempSensors) + ": ,";
                     sLine2 += "Sensor temperature from 0-62.5 in degrees Celsius.";
                     sLine2 += " Resolution 0.25C.";
@@ -1147,7 +1147,7 @@ namespace GALVEFEN.Translates
                 if (Schedules.bSensors_B50[3] == true)
                 {
                     iNumTempSensors++;
-                    Temps[2].SensorType = 3;    // Dallas 1631 ar range -15 to 48
+                    Temps[2].SensorType = (int)Temperature.eTempSensorTypes.Dallas1631_Rangem15_48c;
                     sLine2 = "Temp" + Convert.ToString(iNumTempSensors) + ": ,";
                     sLine2 += "Sensor temperature from -15-48 in degrees Celsius.";
                     sLine2 += " Resolution 0.25C.";
@@ -1158,7 +1158,7 @@ namespace GALVEFEN.Translates
                 if (Schedules.bSensors_B50[2] == true)
                 {
                     iNumTempSensors++;
-                    Temps[3].SensorType = 3;    // Dallas 1631 ar range -15 to 48
+                    Temps[3].SensorType = (int)Temperature.eTempSensorTypes.Dallas1631_Rangem15_48c;
                     sLine2 = "Temp" + Convert.ToString(iNumTempSensors) + ": ,";
                     sLine2 += "Sensor temperature from -15-48 in degrees Celsius.";
                     sLine2 += " Resolution 0.25C.";
