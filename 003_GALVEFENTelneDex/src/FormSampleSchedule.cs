@@ -1024,10 +1024,8 @@ namespace GALVEFEN.TelneDex
 
 			// Bytes 64/65 hold the start hours and 66/67 the durations, for schedule A then B.
 			// These are the same offsets SaveSampleSchedule writes.
-			int iVal = m_btTagFile[64];
-			txtBxStartTime_A.Text = iVal.ToString();
-			iVal = m_btTagFile[65];
-			txtBxStartTime_B.Text  = iVal.ToString();
+			txtBxStartTime_A.Text = m_btTagFile[64].ToString();
+			txtBxStartTime_B.Text = m_btTagFile[65].ToString();
 			txtBxDuration_A.Text = m_btTagFile[66].ToString();
 			txtBxDuration_B.Text = m_btTagFile[67].ToString();
 			// The boxes are checked before the intervals are loaded because checking runs the
@@ -1044,9 +1042,6 @@ namespace GALVEFEN.TelneDex
 			// Rebuilds each big-endian word from two bytes. For example, 0x00, 0xB4 gives 180.
 			int intValM1R1_A = m_btTagFile[72]*0x0100 + m_btTagFile[73];
 			txtBxSecMeas1R1_A.Text = intValM1R1_A.ToString();
-			txtBxSecMeas1R1_A.Text = 
-				(m_btTagFile[72]*0x0100
-				+ m_btTagFile[73]).ToString();
 			int intValM1R1_B = m_btTagFile[80]*0x0100 + m_btTagFile[81];
 			txtBxSecMeas1R1_B.Text = intValM1R1_B.ToString();
 			int intValM2R1_A = m_btTagFile[74]*0x0100 + m_btTagFile[75];
@@ -1279,7 +1274,6 @@ namespace GALVEFEN.TelneDex
 			dataGridSampleWeek.AllowSorting = false;
 			DataRow dr = SampleWeekDataTable.Rows[e.Row];
 			e.BackBrush = System.Drawing.Brushes.LightGray; 
-			int iTempRate = (int) dr[2];
 			bool bSampling = (bool) dr[0];
 
 
@@ -1547,53 +1541,53 @@ namespace GALVEFEN.TelneDex
 			S = this.txtBxSecMeas1R2_A.Text;
 			String S1 = this.txtBxSecMeas2R2_A.Text;
 	
-			Val = (int)Convert.ToInt32(S);
-			High = (int)((Val & 0xFF00)>>8);
-			Low = (int)(Val & 0x00FF);
+			Val = Convert.ToInt32(S);
+			High = (Val & 0xFF00)>>8;
+			Low = Val & 0x00FF;
             m_btTagFile[68] = (byte)High;
             m_btTagFile[69] = (byte)Low;
-			int Val1 = (int)Convert.ToInt32(S1);
-			High = (int)((Val1 & 0xFF00)>>8);
-			Low = (int)(Val1 & 0x00FF);
+			int Val1 = Convert.ToInt32(S1);
+			High = (Val1 & 0xFF00)>>8;
+			Low = Val1 & 0x00FF;
             m_btTagFile[70] = (byte)High;
             m_btTagFile[71] = (byte)Low;
 
 			S = this.txtBxSecMeas1R2_B.Text;
 			S1 = this.txtBxSecMeas2R2_B.Text;
-			Val = (int)Convert.ToInt32(S);
-			Val1 = (int)Convert.ToInt32(S1);
-			High = (int)((Val & 0xFF00)>>8);
-			Low = (int)(Val & 0x00FF);
+			Val = Convert.ToInt32(S);
+			Val1 = Convert.ToInt32(S1);
+			High = (Val & 0xFF00)>>8;
+			Low = Val & 0x00FF;
             m_btTagFile[76] = (byte)High;
             m_btTagFile[77] = (byte)Low;
-			High = (int)((Val1 & 0xFF00)>>8);
-			Low = (int)(Val1 & 0x00FF);
+			High = (Val1 & 0xFF00)>>8;
+			Low = Val1 & 0x00FF;
             m_btTagFile[78] = (byte)High;
             m_btTagFile[79] = (byte)Low;
 
 			S = this.txtBxSecMeas1R1_A.Text;
 			S1 = this.txtBxSecMeas2R1_A.Text;
-			Val =(int)Convert.ToInt32(S);
-			Val1 = (int)Convert.ToInt32(S1);
-			High = (int)((Val & 0xFF00)>>8);
-			Low = (int)(Val & 0x00FF);
+			Val = Convert.ToInt32(S);
+			Val1 = Convert.ToInt32(S1);
+			High = (Val & 0xFF00)>>8;
+			Low = Val & 0x00FF;
             m_btTagFile[72] = (byte)High;
             m_btTagFile[73] = (byte)Low;
-			High = (int)((Val1 & 0xFF00)>>8);
-			Low = (int)(Val1 & 0x00FF);
+			High = (Val1 & 0xFF00)>>8;
+			Low = Val1 & 0x00FF;
             m_btTagFile[74] = (byte)High;
             m_btTagFile[75] = (byte)Low;
 
 			S = this.txtBxSecMeas1R1_B.Text;
 			S1 = this.txtBxSecMeas2R1_B.Text;
-			Val = (int)Convert.ToInt32(S);
-			Val1 = (int)Convert.ToInt32(S1);
-			High = (int)((Val & 0xFF00)>>8);
-			Low = (int)(Val & 0x00FF);
+			Val = Convert.ToInt32(S);
+			Val1 = Convert.ToInt32(S1);
+			High = (Val & 0xFF00)>>8;
+			Low = Val & 0x00FF;
             m_btTagFile[80] = (byte)High;
             m_btTagFile[81] = (byte)Low;
-			High = (int)((Val1 & 0xFF00)>>8);
-			Low = (int)(Val1 & 0x00FF);
+			High = (Val1 & 0xFF00)>>8;
+			Low = Val1 & 0x00FF;
             m_btTagFile[82] = (byte)High;
             m_btTagFile[83] = (byte)Low;
 			return bRV;

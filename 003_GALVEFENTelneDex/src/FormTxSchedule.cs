@@ -836,8 +836,7 @@ namespace GALVEFEN.TelneDex
             style.AlternatingBackColor = grid.AlternatingBackColor;
             style.AllowSorting = false;
 
-            DataTable gridtable = new DataTable();
-            gridtable = (DataTable)grid.DataSource;
+            DataTable gridtable = (DataTable)grid.DataSource;
             // The style only applies when MappingName equals the bound table's name
             // ("TxWeeklySchedule"). Otherwise the grid falls back to default columns and no cell
             // formatting runs.
@@ -899,7 +898,6 @@ namespace GALVEFEN.TelneDex
             // below depends on that.
             dataGridTxWeek.AllowSorting = false;//Prevent grid from losing focus
             DataRow row = TxWeekDataTable.Rows[e.Row];
-            int week = (int)row[2];
 
             // Light grey is the fallback for any cell whose row has a schedule other than "A" or
             // "B".
@@ -909,8 +907,7 @@ namespace GALVEFEN.TelneDex
             // not enabled are white.
             if ((string)row[1] == "B")
             {
-                int col = e.Column;
-                switch (col)
+                switch (e.Column)
                 {
                     case 1: //Schedule Column
                         e.ABbitmap = bIconB;
@@ -995,8 +992,7 @@ namespace GALVEFEN.TelneDex
             // enabled are white.
             if ((string)row[1] == "A")
             {
-                int col = e.Column;
-                switch (col)
+                switch (e.Column)
                 {
                     case 1: //Schedule Column
                         e.ABbitmap = bIconA;
@@ -1327,9 +1323,6 @@ namespace GALVEFEN.TelneDex
         
         private void hrsArrayA_ButtonDown(object sender, HrsButtonEventArgs e)
         {
-            TabPage tp = m_tabPageCurrent;
-            TabPage ttt = tabPageA;
-
         }
 
         private void hrsArrayA_ButtonMove(object sender, HrsButtonEventArgs e)
