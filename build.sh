@@ -7,7 +7,7 @@ dotnet build GALVEFEN.sln -nologo -v q
 # the working directory, so the placeholders go into bin/ under exactly those names.
 for vendor in "Example Vendor, Inc" "Example Devices, Inc"; do
     for art in Aselected.bmp aBselected.bmp; do
-        cp 003_GALVEFENTelneDex/art/$art "bin/C:\\Program Files\\$vendor\\GALVEFENReader\\$art"
+        cp GALVEFEN.TelneDex/art/$art "bin/C:\\Program Files\\$vendor\\GALVEFENReader\\$art"
     done
 done
 # The connection server's tray icons, opened from the working directory.
