@@ -47,7 +47,6 @@ namespace GALVEFEN.Irda_Connection_Server
 
         public int Send(byte[] bMsg, int iLen)
         {
-            int result;
             if (bMsg == null)
             {
                 throw new ArgumentNullException("bMsg");
@@ -58,8 +57,7 @@ namespace GALVEFEN.Irda_Connection_Server
             {
                 throw new ArgumentOutOfRangeException("iLen");
             }
-            result = irda_send(remote_sock, bMsg, iLen);
-            return result;
+            return irda_send(remote_sock, bMsg, iLen);
         }
 
         public irRecvRet Recv()
