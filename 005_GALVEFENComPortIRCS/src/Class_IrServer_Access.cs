@@ -35,11 +35,10 @@ namespace GALVEFEN.ComPort_IR_CS
                 // Wait while the app has the focus
                 p1.WaitForExit();
                 // now IR_Server_Status_Box has exited
-                int intExitCode = p1.ExitCode;
-                intResult = intExitCode;
+                intResult = p1.ExitCode;
                 // Exit code 425 is treated as a normal outcome and gets no message, though it is
                 // still returned.
-                if (intExitCode != 0 && intResult != 425)//425 is a null arg.
+                if (intResult != 0 && intResult != 425)//425 is a null arg.
                 {
                     MessageBox.Show("Error:Ir1 " + intResult + " in  IrDA_Server.", "IR Status Box");
                 }//End if

@@ -186,7 +186,7 @@ namespace GALVEFEN.ComPort_IR_CS
             this.Text = "Select Communication Method";
             this.TopMost = true;
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.IR_ComPortForm_Paint);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.IR_ComPortForm_Load);
             this.groupBox1.ResumeLayout(false);
             this.ResumeLayout(false);
         }
@@ -195,9 +195,9 @@ namespace GALVEFEN.ComPort_IR_CS
         #region Form Event Procedures
        
         //*********************************************************************
-        // Form1_Load()
+        // IR_ComPortForm_Load()
         //*********************************************************************
-        private void Form1_Load(object sender, System.EventArgs e)
+        private void IR_ComPortForm_Load(object sender, System.EventArgs e)
         {
             //Reset Visibility of Controls
             this.lbl_ScanningforPorts.Visible = true;
