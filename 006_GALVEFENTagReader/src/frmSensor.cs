@@ -724,7 +724,7 @@ namespace GALVEFEN.TagReader
 				}
 				else if (s!=0 && g==0)
 				{
-					g=i+1-1;
+					g=i;
 				}
 			}
 			// No hour on means "Off". s is forced to 1 so that Start shows 0.
@@ -784,7 +784,7 @@ namespace GALVEFEN.TagReader
 				}
 				else if (s!=0 && g==0)
 				{
-					g=i+1-1;
+					g=i;
 				}
 			}
 			
@@ -821,9 +821,7 @@ namespace GALVEFEN.TagReader
 		private void fixScreen()
 		{
 			int i;
-			int g;
-			g = listBxOnOffA.SelectedIndex;
-			switch(g)
+			switch(listBxOnOffA.SelectedIndex)
 			{
 				case 0:
 					lblStart_TrigA.Visible = false;

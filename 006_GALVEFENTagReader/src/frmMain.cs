@@ -321,13 +321,10 @@ namespace GALVEFEN.TagReader
                         }
 
                         //Final Check - If it was a GPS Event tag.  Write the Event Detail File.
-                        int iTagType = Schedules.iTagType;
-                        int iConfigType = RTC.iConfigType;
-
                         // This runs after whichever translator was chosen above. A file with
                         // iConfigType 2 is therefore passed through EventXlate as well, even when
                         // program 3 already used EventXlate_B for it.
-                        if (iConfigType == 2)
+                        if (RTC.iConfigType == 2)
                         {
                             EvtXlate = new EventXlate(sPath, myStream);
                             EvtXlate.Translate();
