@@ -24,29 +24,29 @@ namespace GALVEFEN.Irda_Connection_Server
         private bool bTimeOut;
         private bool bAccept;
         private bool bAlarm;
-        public nint sock_Server;
-        public nint sock_Tag;
+        public IntPtr sock_Server;
+        public IntPtr sock_Tag;
         public int irda_family_id;
         private Process[] pIrFtp;
 
         //DLL declarations
         [DllImport("IrDA_Utilities.dll")]
-        public static extern int build_device_list(int irda_family_id, nint sock, byte[] bDeviceList);
+        public static extern int build_device_list(int irda_family_id, IntPtr sock, byte[] bDeviceList);
 
         [DllImport("IrDA_Utilities.dll")]
         public static extern int get_irda_family_id();
 
         [DllImport("IrDA_Utilities.dll")]
-        public static extern int irda_bind([In, Out]nint sock, int irda_family_id, byte[] bDevice);
+        public static extern int irda_bind([In, Out]IntPtr sock, int irda_family_id, byte[] bDevice);
 
         [DllImport("IrDA_Utilities.dll")]
-        public static extern int irda_send([In, Out]nint sock, byte[] msg, int len);
+        public static extern int irda_send([In, Out]IntPtr sock, byte[] msg, int len);
 
         [DllImport("IrDA_Utilities.dll")]
-        public static extern void irda_shutdown(nint sock);
+        public static extern void irda_shutdown(IntPtr sock);
 
         [DllImport("IrDA_Utilities.dll")]
-        public static extern nint irda_socket([In, Out]int irda_family_id);
+        public static extern IntPtr irda_socket([In, Out]int irda_family_id);
 
         public string sMiles = "001";
         public string sErr = "";

@@ -14,8 +14,8 @@ namespace GALVEFEN.Irda_Connection_Server
     /// </summary>
     public sealed class IR_Listen_Accept
     {
-        public nint sockClient;
-        private nint sockServer;
+        public IntPtr sockClient;
+        private IntPtr sockServer;
         public byte[] bIrAddress;
         public int iIrda_family_id;
 
@@ -25,9 +25,9 @@ namespace GALVEFEN.Irda_Connection_Server
 
         //DLL declarations
         [DllImport("IrDA_Utilities.dll")]
-        public static extern nint irda_listen_accept([In, Out]nint sock, byte[] bDevice, int f_id);
+        public static extern IntPtr irda_listen_accept([In, Out]IntPtr sock, byte[] bDevice, int f_id);
 
-        public IR_Listen_Accept(nint Server)
+        public IR_Listen_Accept(IntPtr Server)
         {
             sockServer = Server;
         }
