@@ -12,7 +12,7 @@ for vendor in "Example Vendor, Inc" "Example Devices, Inc"; do
 done
 # The connection server's tray icons, opened from the working directory.
 for i in 0 1 2 3 4 5 6 7; do
-    cp 007_GALVEFENIrdaConnectionServer/art/IR_icon.ico bin/IR_icon$i.ico
+    cp GALVEFEN.Irda_Connection_Server/art/IR_icon.ico bin/IR_icon$i.ico
 done
 # The IrDA device stand-in (stubs/irda), loaded by the server's DllImports and by LD_PRELOAD.
 gcc -shared -fPIC -Wall -o bin/libIrDA_Utilities.so stubs/irda/IrDA_Utilities.c -ldl -lpthread
