@@ -928,9 +928,9 @@ namespace GALVEFEN.Translates
         private void _ProcessLogDataBlock()
         {
             //HS----------------------------------------------------		
-            int iBytes = 0;
+            int iWord = 0;
 
-            while (iBytes < iWords)
+            while (iWord < iWords)
             {
                 this._ReadFirstByteofWord();
                 // A page boundary can fall inside a record. The marker there is checked and
@@ -944,7 +944,7 @@ namespace GALVEFEN.Translates
                 }
                 else
                 {
-                    switch (iBytes)
+                    switch (iWord)
                     {
                         case 0:
                             // The record is assumed to be a day marker until _GetSensorData sees a
@@ -973,7 +973,7 @@ namespace GALVEFEN.Translates
                         case 6:
                             // With fewer than eight words, the last word of the record is always
                             // the time word.
-                            if (iBytes == (iWords - 1))
+                            if (iWord == (iWords - 1))
                                 time.GetTime(bInput);
                             else
                                 this._GetSensorData(ref iSensorNum);
@@ -983,7 +983,7 @@ namespace GALVEFEN.Translates
                             break;
                     }
 
-                    iBytes++;
+                    iWord++;
                     if (bLogging == false)
                         break;
                 }

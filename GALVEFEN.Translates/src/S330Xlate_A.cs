@@ -88,14 +88,14 @@ namespace GALVEFEN.Translates
 		
 		public bool bPageBoundary{
 			get{ 
-                bool ibRes = false;
+                bool bRes = false;
 
                 // The log is read in 256-byte pages starting at offset 281, so a page boundary is
                 // any position 281 + 256*n; 281 itself counts as the first boundary.
                 if ((rData.BaseStream.Position - 281) % 256 == 0)
-					ibRes = true;
+					bRes = true;
 
-                return ibRes;
+                return bRes;
             }
 		}
 		
