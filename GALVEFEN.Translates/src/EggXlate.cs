@@ -17,13 +17,10 @@ namespace GALVEFEN.Translates
     /// </summary>
     public class EggXlate
     {
-        //HS----------------------------------------------------
-        protected const string sVersion = "1.01.06";//	
-        //HE----------------------------------------------------
+        protected const string sVersion = "1.01.06";
 
         protected class Temperature
         {
-            //HS----------------------------------------------------
             public enum eTempSensorTypes
             {
                 /// <summary>
@@ -35,16 +32,13 @@ namespace GALVEFEN.Translates
                 Dallas1631_Range0_62c = 2,
                 Dallas1631_Rangem15_48c = 3
             };
-            //HE----------------------------------------------------
 
             public byte AtoD_Val;
             public int SensorType;
             public Temperature()
             {
-                //HS----------------------------------------------------
                 this.AtoD_Val = 0;
                 this.SensorType = 0;
-                //HE----------------------------------------------------
             }
             /// <summary>
             /// ucRaw is the one-byte reading from the logger, and iSensorType selects the
@@ -52,16 +46,13 @@ namespace GALVEFEN.Translates
             /// </summary>
             public Temperature(byte ucRaw, int iSensorType)
             {
-                //HS----------------------------------------------------
                 this.AtoD_Val = ucRaw;
                 this.SensorType = iSensorType;
-                //HE----------------------------------------------------
             }
             public float fTemp
             {
                 get
                 {
-                    //HS----------------------------------------------------
                     float fTemp;
 
                     // Any other SensorType, including 0 for a sensor that was never configured,
@@ -98,14 +89,12 @@ namespace GALVEFEN.Translates
                     }
 
                     return (fTemp);
-                    //HE----------------------------------------------------
                 }
             }
             public string strDescription
             {
                 get
                 {
-                    //HS----------------------------------------------------
                     string strDescription;
 
                     // For the -15 to 48 range, the end codes are the signed extremes: 0xC1 is the
@@ -141,7 +130,6 @@ namespace GALVEFEN.Translates
                         }
 
                     return (strDescription);
-                    //HE----------------------------------------------------
                 }
             }
         }
@@ -151,9 +139,7 @@ namespace GALVEFEN.Translates
 
             public RHumidity()
             {
-                //HS----------------------------------------------------
                 this.AtoD_Val = 0;
-                //HE----------------------------------------------------
             }
             /// <summary>
             /// Quadratic relative humidity conversion from the raw byte. For example, raw 100 gives
@@ -163,14 +149,12 @@ namespace GALVEFEN.Translates
             {
                 get
                 {
-                    //HS----------------------------------------------------
                     float fHumidity;
 
                     fHumidity = (float)(AtoD_Val * AtoD_Val * -0.00072);
                     fHumidity = (float)(fHumidity + (AtoD_Val * 0.648) - 4);
 
                     return (fHumidity);
-                    //HE----------------------------------------------------
                 }
             }
         }
@@ -180,12 +164,10 @@ namespace GALVEFEN.Translates
         /// </summary>
         protected class tagTime
         {
-            //HS----------------------------------------------------
             protected byte bWeek = 0;
             protected byte bYear = 0;
             protected int iSeconds;
             protected int iDaysE;
-            //HE----------------------------------------------------
             public bool bNewDay;
             public bool bReset;
             /// <summary>
@@ -196,17 +178,14 @@ namespace GALVEFEN.Translates
             {
                 get
                 {
-                    //HS----------------------------------------------------
                     bool bLY = false;
 
                     if ((bYear % 4) == 0)
                         bLY = true;
 
                     return bLY;
-                    //HE----------------------------------------------------
                 }
             }
-            //HS----------------------------------------------------
             public int iHours;
             public int iMinutes;
             public int[] iMeasInt = new int[8];
@@ -237,18 +216,15 @@ namespace GALVEFEN.Translates
                     return fHrs;
                 }
             }
-            //HE----------------------------------------------------
 
             public int iMeasIdx;
             public string sMeasId;
             public tagTime()
             {
-                //HS----------------------------------------------------
                 this.bWeek = 0;
                 this.bYear = 0;
                 iJulianDay = 0;
                 this.StopwatchReset();
-                //HE----------------------------------------------------
             }
             /// <summary>
             /// Reads the date header that follows a 0xD0 marker: year, a big-endian two-byte Julian
@@ -256,7 +232,6 @@ namespace GALVEFEN.Translates
             /// </summary>
             public int ReadDate()
             {
-                //HS----------------------------------------------------
                 int iError = 0;
 
                 bYear = EggXlate.rData.ReadByte();     // reads B3
@@ -289,7 +264,6 @@ namespace GALVEFEN.Translates
                 if (EggXlate.rData.ReadByte() != 0xD1) iError = 11;   // reads B9 should be D1
 
                 return iError;
-                //HE----------------------------------------------------
             }
             /// <summary>
             /// Decodes the time word of a record. Input is its first byte and the second byte is
@@ -297,7 +271,6 @@ namespace GALVEFEN.Translates
             /// </summary>
             public void GetTime(byte Input)
             {
-                //HS----------------------------------------------------
                 if (bNewDay == true)
                 {
                     iJulianDay = Input * 256;
@@ -374,7 +347,6 @@ namespace GALVEFEN.Translates
                         sMeasId = "B:4";
                         break;
                 }
-                //HE----------------------------------------------------
             }
 
             /// <summary>
@@ -384,7 +356,6 @@ namespace GALVEFEN.Translates
             /// </summary>
             public void StopwatchReset()
             {
-                //HS----------------------------------------------------
                 bReset = true;
                 iDaysE = 0;
                 iHoursE = 0;
@@ -392,7 +363,6 @@ namespace GALVEFEN.Translates
                 iSeconds = 0;
                 iMinutes = 0;
                 iHours = 0;
-                //HE----------------------------------------------------
             }
             /// <summary>
             /// Adds the time between this record and the previous one to the elapsed minutes, then
@@ -401,7 +371,6 @@ namespace GALVEFEN.Translates
             /// </summary>
             public void StopwatchRun()
             {
-                //HS----------------------------------------------------
                 int iDays = 0;
                 int iHours = 0;
                 int iMins = 0;
@@ -445,7 +414,6 @@ namespace GALVEFEN.Translates
                 {
                     iSeconds %= 60;
                 }
-                //HE----------------------------------------------------
             }
         }
 
@@ -485,7 +453,6 @@ namespace GALVEFEN.Translates
         {
             get
             {
-                //HS----------------------------------------------------
                 bool bPB = false;
 
                 // rData.BaseStream.Position is the stream offset here; iWords is not involved. The
@@ -495,7 +462,6 @@ namespace GALVEFEN.Translates
                     bPB = true;
 
                 return (bPB);
-                //HE----------------------------------------------------
             }
         }
         /// <summary>
@@ -504,7 +470,6 @@ namespace GALVEFEN.Translates
         /// </summary>
         public EggXlate(string inputFile)
         {
-            //HS----------------------------------------------------
             sInputFile = inputFile;
             FileStream fsInData = new FileStream(inputFile, FileMode.Open, FileAccess.Read);
             rData = new BinaryReader(fsInData);
@@ -519,16 +484,13 @@ namespace GALVEFEN.Translates
                 fsInData.Close();
                 throw;
             }
-            //HE----------------------------------------------------
         }
         public EggXlate(string inputFile, Stream fInData)
         {
-            //HS----------------------------------------------------
             sInputFile = inputFile;
             rData = new BinaryReader(fInData);
             Schedules = new ArchiveTagConfig.tSTATIC_CONFIG(fInData);
             this._Initialize();
-            //HE----------------------------------------------------
         }
         /// <summary>
         /// Header writing must come first. _WriteHeader sets each sensor's type and counts iWords,
@@ -538,7 +500,6 @@ namespace GALVEFEN.Translates
         {
             try
             {
-                //HS----------------------------------------------------
                 bMortality = 0;
 
                 this._WriteHeader();
@@ -591,9 +552,7 @@ namespace GALVEFEN.Translates
 
                 if (iError == 2)
                     MessageBox.Show(" Err2:Missing 0xb0 Tag at page boundary. Memory Corruption!");
-                //HE----------------------------------------------------
 
-                //HS EXCEL------------------------------------------------------
                 RegistryPermission RegPermission = new RegistryPermission(
                    RegistryPermissionAccess.AllAccess,
                    @"HKEY_CURRENT_USER\Software\0"
@@ -649,7 +608,6 @@ namespace GALVEFEN.Translates
                     MessageBox.Show(" Err T3: Problems opening the selected spreadsheet editor (" + sEditName + " " + sEditArgs + ") after the translation. Check if the program's name and location were entered correctly. " + ex.Message);
                 }
 
-                //HE EXCEL-----------------------------------------------
             }
             catch (Exception ex)
             {
@@ -665,7 +623,6 @@ namespace GALVEFEN.Translates
         /// </summary>
         private int _CheckPageBoundary()
         {
-            //HS----------------------------------------------------
             int iErr = 0;
 
             if ((bInput == 0xB0) || (bInput == 0xD0))
@@ -688,7 +645,6 @@ namespace GALVEFEN.Translates
             else iErr = 20;
 
             return (iErr);
-            //HE----------------------------------------------------
         }
         /// <summary>
         /// Decodes one sensor word. iSensor is the highest sensor slot still expected in this
@@ -698,7 +654,6 @@ namespace GALVEFEN.Translates
         /// </summary>
         private void _GetSensorData(ref int iSensor)
         {
-            //HS----------------------------------------------------
             int iSens = iSensor;
 
             // Skips disabled slots downward to the next enabled sensor. If none is left, iSens
@@ -817,7 +772,6 @@ namespace GALVEFEN.Translates
             // for the next word of the same record.
             iSens--;
             iSensor = iSens;
-            //HE----------------------------------------------------
         }
         /// <summary>
         /// Creates the output CSV beside the input file, with the input's extension changed to
@@ -825,7 +779,6 @@ namespace GALVEFEN.Translates
         /// </summary>
         private void _Initialize()
         {
-            //HS----------------------------------------------------
             outputFile = Path.ChangeExtension(sInputFile, ".csv");
 
             fsOutData = new FileStream(outputFile, FileMode.Create);
@@ -852,7 +805,6 @@ namespace GALVEFEN.Translates
                 Temps[j] = new EggXlate.Temperature();
             RH[0] = new EggXlate.RHumidity();
             RH[1] = new EggXlate.RHumidity();
-            //HE----------------------------------------------------
 
         }
         /// <summary>
@@ -861,13 +813,11 @@ namespace GALVEFEN.Translates
         /// </summary>
         private void _ReadFirstByteofWord()
         {
-            //HS----------------------------------------------------
             bInput = rData.ReadByte();
             rData.BaseStream.Position -= 1;
             iInput = rData.ReadSByte();
 
             return;
-            //HE----------------------------------------------------
         }
         /// <summary>
         /// Converts the X/Y tilt into an angle from 0 to 360 degrees, rounded to the nearest
@@ -875,7 +825,6 @@ namespace GALVEFEN.Translates
         /// </summary>
         private void _ProcessADXL()
         {
-            //HS----------------------------------------------------
             double dTemp;
             double dTemp2;
 
@@ -917,7 +866,6 @@ namespace GALVEFEN.Translates
                 iQuadrant = 0;
             }
 
-            //HE----------------------------------------------------
 
         }
         /// <summary>
@@ -927,7 +875,6 @@ namespace GALVEFEN.Translates
         /// </summary>
         private void _ProcessLogDataBlock()
         {
-            //HS----------------------------------------------------		
             int iWord = 0;
 
             while (iWord < iWords)
@@ -993,7 +940,6 @@ namespace GALVEFEN.Translates
             time.StopwatchRun();
             if (time.bNewDay == false)
                 this._WriteDataLine();
-            //HE----------------------------------------------------
         }
         /// <summary>
         /// Column order must match the header line built in _WriteHeader. Both use the same sensor
@@ -1001,7 +947,6 @@ namespace GALVEFEN.Translates
         /// </summary>
         private void _WriteDataLine()
         {
-            //HS----------------------------------------------------
             // Numbers take a decimal point whatever the machine's culture, as commas separate
             // the columns.
             w1.Write(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3:#00},{4},", time.sMeasId, time.iJulianDay,
@@ -1032,7 +977,6 @@ namespace GALVEFEN.Translates
             }
             w1.WriteLine("{0}", iPowerCycles);
 
-            //HE----------------------------------------------------
         }
         /// <summary>
         /// Writes the descriptive header and the column line. As a side effect it sets each
@@ -1040,7 +984,6 @@ namespace GALVEFEN.Translates
         /// </summary>
         private void _WriteHeader()
         {
-            //HS----------------------------------------------------
             string s;
             string sLine2;
 
@@ -1190,7 +1133,6 @@ namespace GALVEFEN.Translates
             w1.WriteLine("Cycle:, Number of times the Magnet has been removed and the tag has started logging.\r ");
             w1.WriteLine(s);
 
-            //HE----------------------------------------------------
         }
     }
 

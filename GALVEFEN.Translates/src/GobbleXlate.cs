@@ -11,8 +11,7 @@ namespace GALVEFEN.Translates
     /// </summary>
     public class GobbleXlate
     {
-        //HS----------------------------------------------------
-        protected const string sVersion = "0.01.00"; //	
+        protected const string sVersion = "0.01.00";
         protected string sInputFile;
         protected BinaryReader rData;
 
@@ -24,7 +23,6 @@ namespace GALVEFEN.Translates
         protected byte bDays;
 
         protected float fHours;
-        //HE----------------------------------------------------
 
         private FileStream fsInData;
 
@@ -34,26 +32,21 @@ namespace GALVEFEN.Translates
         /// </summary>
         public GobbleXlate(string inputFile, Stream fInData)
         {
-            //HS----------------------------------------------------
             sInputFile = inputFile;
             rData = new BinaryReader(fInData);
-            //HE----------------------------------------------------
         }
 
         public GobbleXlate(string inputFile)
         {
-            //HS----------------------------------------------------
             sInputFile = inputFile;
             fsInData = new FileStream(inputFile, FileMode.Open, FileAccess.Read);
             rData = new BinaryReader(fsInData);
-            //HE----------------------------------------------------
         }
 
         public void Translate()
         {
             try
             {
-                //HS----------------------------------------------------
                 FileStream fsOutData;
                 StreamWriter w1;
                 string outputFile;
@@ -138,7 +131,6 @@ namespace GALVEFEN.Translates
                 myProcess.StartInfo.FileName = sEditName;
                 myProcess.StartInfo.Arguments = sEditArgs;
                 myProcess.Start();
-                //HE----------------------------------------------------
             }
             catch (Exception ex)
             {
